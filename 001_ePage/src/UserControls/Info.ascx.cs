@@ -1,0 +1,47 @@
+namespace ePage.UserControls
+{
+	using System;
+	using System.Data;
+	using System.Web;
+	using System.Web.UI.WebControls;
+	using System.Web.UI.HtmlControls;
+
+	/// <summary>
+	///		Info 的摘要说明。
+	/// </summary>
+	public class Info : System.Web.UI.UserControl
+	{
+		protected System.Web.UI.WebControls.Label gsjx;
+		public string type;
+
+		private void Page_Load(object sender, System.EventArgs e)
+		{
+
+			CInfo cInfo=new CInfo();
+			cInfo.dbSelect="select * from Info where TabID="+Convert.ToInt32(Request.QueryString["TabID"])+"";
+			cInfo.Select();
+			gsjx.Text=Tool.TextToHtml(cInfo.Content);
+		}
+
+		#region Web 窗体设计器生成的代码
+		override protected void OnInit(EventArgs e)
+		{
+			//
+			// CODEGEN: 该调用是 ASP.NET Web 窗体设计器所必需的。
+			//
+			InitializeComponent();
+			base.OnInit(e);
+		}
+		
+		/// <summary>
+		///		设计器支持所需的方法 - 不要使用代码编辑器修改
+		///		此方法的内容。
+		/// </summary>
+		private void InitializeComponent()
+		{    
+			this.Load += new System.EventHandler(this.Page_Load);
+
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,44 @@
+namespace ePage.UserControls
+{
+	using System;
+	using System.Web;
+	using System.Web.UI.WebControls;
+	using System.Web.UI.HtmlControls;
+
+	/// <summary>
+	///		Limit 的摘要说明。
+	/// </summary>
+	public class Limit : System.Web.UI.UserControl
+	{
+		private void Page_Load(object sender, System.EventArgs e)
+		{
+			if(Session["admin"]==null && Convert.ToString(Session["admin"])=="")
+			{
+				Response.Write("<script language=javascript>window.alert('连接超时，请重新登陆');parent.window.location.href='index.aspx';</script>");
+				Response.End();
+			}
+		
+		}
+
+		#region Web 窗体设计器生成的代码
+		override protected void OnInit(EventArgs e)
+		{
+			//
+			// CODEGEN: 该调用是 ASP.NET Web 窗体设计器所必需的。
+			//
+			InitializeComponent();
+			base.OnInit(e);
+		}
+		
+		/// <summary>
+		///		设计器支持所需的方法 - 不要使用代码编辑器修改
+		///		此方法的内容。
+		/// </summary>
+		private void InitializeComponent()
+		{    
+			this.Load += new System.EventHandler(this.Page_Load);
+
+		}
+		#endregion
+	}
+}

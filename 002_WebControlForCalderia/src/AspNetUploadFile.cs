@@ -1,0 +1,215 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.HtmlControls;
+using System.ComponentModel; 
+
+namespace WebControlForCalderia
+{
+	[ToolboxData("<{0}:AspNetUploadFile runat=server></{0}:AspNetUploadFile>"),Description("ASP.Net Web应用程序文件上传控件"),
+	Designer("WebControlForCalderia.UploadDesigner,WebControlForCalderia")]//定义控件的设计类。
+	public class AspNetUploadFile : System.Web.UI.WebControls.WebControl, INamingContainer
+	{
+		//容器
+		private Panel Panel1 = new Panel();
+		private HtmlInputFile filUpload=new HtmlInputFile();
+		//保存路径
+		private string filepath;
+		private string fileproperty;
+		private string filetype;
+		private int filesize;
+
+		//保存路径
+		[Category("自定义选项"),Browsable(true),Description("文件上传路径,不填写则为当前页路径")]
+		public string FilePath 
+		{
+			get{return filepath;}
+			set{ filepath=value;}
+		}
+
+		[Category("自定义选项"),Browsable(true),Description("文件大小(Kb,为0则不限制文件大小)")]
+		public int FileSize
+		{
+			get{return filesize;}
+			set{ filesize=value;}
+		}
+
+		
+		[Category("自定义选项"),Browsable(true),Description("上传文件类型(如zip,rar,jpg,jpeg...)")]
+		public string FileProperty 
+		{
+			get{return fileproperty;}
+			set{ fileproperty=value;}
+		}
+
+		public string FileType 
+		{
+			get{return filetype;}
+			set{ filetype=value;}
+		}
+
+		[Browsable(false)]
+		public string FileName
+		{
+
+			get{return (string)ViewState["_GetUploadFileStau"];}
+			set{ ViewState["_GetUploadFileStau"]=value;}
+		}
+
+		[Browsable(false)]
+		public bool GetUploadFileBool
+		{
+
+			get{return (bool)ViewState["_GetUploadFileBool"];}
+			set{ ViewState["_GetUploadFileBool"]=value;}
+		}
+
+
+ 
+		[Category("自定义选项"),Browsable(true),DefaultValue(false),Description("在页面中上传文件栏目是否为必填栏目")]
+		public bool Must
+		{
+			get
+			{
+				object o=this.ViewState["ShowFirstLast"];
+				return(o==null)?false:(bool)o;
+			}
+			set{this.ViewState["ShowFirstLast"]=value;}
+		}
+
+
+		//上传文件到指定目录======================================================
+		public void UpFile()
+		{
+			this.EnsureChildControls();
+			if (filUpload.Value==null || filUpload.Value.ToString()=="" )//没有选择文件,或是上传文件出错
+			{
+				if(Must==true)
+				{
+					this.GetUploadFileBool=false;
+					this.FileName="请正确选择上传文件";
+				}
+				else
+				{
+					this.GetUploadFileBool=true;
+					this.FileName="";
+				}
+
+			}
+			else if (filUpload.PostedFile==null || Convert.ToString(filUpload.PostedFile)=="")
+			{
+				this.GetUploadFileBool=false;
+				this.FileName="请正确选择上传文件";
+			}
+			else if (System.IO.Directory.Exists(this.Page.Server.MapPath(this.FilePath)))
+			{
+				
+				HttpPostedFile files=filUpload.PostedFile;
+				int loadname_long=files.ContentLength/1024+1;
+	
+				//得到文件类型
+				string filepost;
+				filepost=System.IO.Path.GetExtension(files.FileName).Substring(1).ToLower();
+
+				if(!(FileProperty==""||FileProperty==null))
+				{
+					string filetypes="," + this.FileProperty + ",";
+					if(filetypes.IndexOf("," + filepost + ",")>-1)
+					{
+						this.GetUploadFileBool=true;
+						this.FileName=filepost;
+						if(FileSize==0)
+						{
+							Random myrand=new Random();
+							string rand=myrand.Next().ToString()+myrand.NextDouble().ToString().Substring(3)+"."+filepost;
+							filUpload.PostedFile.SaveAs(this.Page.Server.MapPath(FilePath)+"\\"+rand);
+							this.GetUploadFileBool=true;//上传文件成功
+							this.FileName=rand;//文件名称
+							this.FileSize=loadname_long;//文件大小
+							this.FileType=filUpload.PostedFile.ContentType;//上传文件类型
+						}
+						else
+						{
+							if(loadname_long>FileSize)
+							{
+								this.GetUploadFileBool=false;//上传文件失败
+								this.FileName="请输入小于"+this.FileSize.ToString()+"kb的文件";//文件名称
+							}
+							else
+							{
+								Random myrand=new Random();
+								string rand=myrand.Next().ToString()+myrand.NextDouble().ToString().Substring(3)+"."+filepost;
+								filUpload.PostedFile.SaveAs(this.Page.Server.MapPath(FilePath)+"/"+rand);
+								this.GetUploadFileBool=true;//上传文件成功
+								this.FileName=rand;//文件名称
+								this.FileSize=loadname_long;//文件大小
+								this.FileType=filUpload.PostedFile.ContentType;//上传文件类型
+							}
+						}
+					}
+					else
+					{
+						this.GetUploadFileBool=false;
+						this.FileName="请选择" + this.FileProperty + "类型文件上传";
+						return;
+					}
+				}
+				else
+				{
+					if(FileSize==0)
+					{
+						Random myrand=new Random();
+						string rand=myrand.Next().ToString()+myrand.NextDouble().ToString().Substring(3)+"."+filepost;
+						filUpload.PostedFile.SaveAs(this.Page.Server.MapPath(FilePath)+"\\"+rand);
+						this.GetUploadFileBool=true;//上传文件成功
+						this.FileName=rand;//文件名称
+						this.FileSize=loadname_long;//文件大小
+						this.FileType=filUpload.PostedFile.ContentType;//上传文件类型
+					}
+					else
+					{
+						if(loadname_long>FileSize)
+						{
+							this.GetUploadFileBool=false;//上传文件失败
+							this.FileName="请输入小于" + FileSize + "kb的文件";//文件名称
+						}
+						else
+						{
+							Random myrand=new Random();
+							string rand=myrand.Next().ToString()+myrand.NextDouble().ToString().Substring(3)+"."+filepost;
+							filUpload.PostedFile.SaveAs(this.Page.Server.MapPath(FilePath)+"\\"+rand);
+							this.GetUploadFileBool=true;//上传文件成功
+							this.FileName=rand;//文件名称
+							this.FileSize=loadname_long;//文件大小
+							this.FileType=filUpload.PostedFile.ContentType;//上传文件类型
+						}
+					}
+
+				}
+
+
+
+			}
+			else
+			{
+				this.GetUploadFileBool=false;//上传文件失败
+				this.FileName="请正确选择上传目录";//文件名称
+
+			}
+	
+		}
+
+
+
+
+		// CreateChildControls 方法用于创建子控件以将其呈现到页面中
+		protected override void CreateChildControls()
+		{
+
+			Controls.Add(Panel1);
+			this.Controls.Add(this.filUpload);
+					
+		}
+	}
+}
