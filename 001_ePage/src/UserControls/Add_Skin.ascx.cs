@@ -1,11 +1,9 @@
 using System;
-using DataOperate;
 using System.Data;
 using System.Collections;
 using System.Web.UI;   
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
-using eWidget;
 
 namespace ePage.UserControls
 {

@@ -1,10 +1,8 @@
 using System;
-using DataOperate;
 using System.Data;
 using System.Web.UI;   
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
-using eWidget;
 
 namespace ePage.UserControls
 {

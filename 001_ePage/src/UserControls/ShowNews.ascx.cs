@@ -27,7 +27,7 @@ namespace ePage.UserControls
 			cinfo.Select();
 			titleInfo.Text=cinfo.Title;
 			info.Text="发布时间："+Tool.GetDate(Convert.ToString(cinfo.AddTime),4);
-			this.textConText.Text=Tool.HtmlToText(cinfo.Content);
+			this.textConText.Text=Tool.TextToHtml(cinfo.Content);
 
             if (!Page.IsPostBack) ViewState["UrlReferrer"] = Request.UrlReferrer.ToString();
 		}
