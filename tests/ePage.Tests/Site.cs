@@ -142,16 +142,30 @@ namespace ePage.Tests
 				Location=r.Headers.Location==null ? null : r.Headers.Location.OriginalString };
 		}
 
-		// Posts the page's form: its fields as they stand, with the given ones set, the control named by
-		// target as __EVENTTARGET, and files as (field, file name, bytes). Follows a redirect.
+		// The postback target of the link whose control id is id.
+		public static string Target(string html, string id)
+		{
+			return Regex.Match(html, "__doPostBack\\((?:'|&#39;)([^'&]*"+id+")(?:'|&#39;)").Groups[1].Value;
+		}
+
+		// The form name of the field whose control id is id.
+		private static string Name(string html, string id)
+		{
+			Match m=Regex.Match(html, "name=\"((?:[^\"]*\\$)?"+Regex.Escape(id)+")\"");
+			return m.Success ? m.Groups[1].Value : id;
+		}
+
+		// Posts the page's form: its fields as they stand, with the given ones set (by control id), the
+		// link whose control id is target as __EVENTTARGET, and files as (control id, file name, bytes).
+		// Follows a redirect.
 		public Page Post(Page page, string target, Dictionary<string, string> set=null, params Tuple<string, string, byte[]>[] files)
 		{
 			Dictionary<string, string> fields=Fields(page.Html);
-			fields["__EVENTTARGET"]=target ?? "";
+			fields["__EVENTTARGET"]=target==null ? "" : Target(page.Html, target);
 			fields["__EVENTARGUMENT"]="";
 			if(set!=null)
 				foreach(var f in set)
-					fields[f.Key]=f.Value;
+					fields[f.Key.StartsWith("__") ? f.Key : Name(page.Html, f.Key)]=f.Value;
 			string action=HttpUtility.HtmlDecode(Regex.Match(page.Html, "<form[^>]*action=\"([^\"]*)\"").Groups[1].Value);
 			HttpRequestMessage request=new HttpRequestMessage(HttpMethod.Post, new Uri(new Uri(page.Url), action));
 			if(files.Length==0)
@@ -162,7 +176,7 @@ namespace ePage.Tests
 				foreach(var f in fields)
 					multi.Add(new StringContent(f.Value), f.Key);
 				foreach(var f in files)
-					multi.Add(new ByteArrayContent(f.Item3), f.Item1, f.Item2);
+					multi.Add(new ByteArrayContent(f.Item3), Name(page.Html, f.Item1), f.Item2);
 				request.Content=multi;
 			}
 			Page next=Send(request);
