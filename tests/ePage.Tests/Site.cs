@@ -148,6 +148,14 @@ namespace ePage.Tests
 			return Regex.Match(html, "__doPostBack\\((?:'|&#39;)([^'&]*"+id+")(?:'|&#39;)").Groups[1].Value;
 		}
 
+		// The postback target of the link with control id id, in the table row that holds text.
+		public static string RowTarget(string html, string text, string id)
+		{
+			foreach(Match row in Regex.Matches(html, "<tr[^>]*>(?:(?!<tr).)*?"+Regex.Escape(text)+".*?</tr>", RegexOptions.Singleline))
+				return Target(row.Value, id);
+			return "";
+		}
+
 		// The form name of the field whose control id is id.
 		private static string Name(string html, string id)
 		{
@@ -161,7 +169,7 @@ namespace ePage.Tests
 		public Page Post(Page page, string target, Dictionary<string, string> set=null, params Tuple<string, string, byte[]>[] files)
 		{
 			Dictionary<string, string> fields=Fields(page.Html);
-			fields["__EVENTTARGET"]=target==null ? "" : Target(page.Html, target);
+			fields["__EVENTTARGET"]=target==null ? "" : target.Contains("$") ? target : Target(page.Html, target);
 			fields["__EVENTARGUMENT"]="";
 			if(set!=null)
 				foreach(var f in set)

@@ -124,7 +124,7 @@ namespace ePage.UserControls
 		private void LinkButton1_Click(object sender, System.EventArgs e)
 		{
 			string sql="";
-			string sqlAbout = "SELECT Count(InfoID) As Total from Info where type='Skin'";
+			string sqlAbout = "SELECT Count(id) As Total from Info where type='Skin'";
 			int k = info.RecordCount(sqlAbout);
 			if(k > 0)    //数据存在则执行以下SQL语句
 			{    

@@ -59,7 +59,7 @@ namespace ePage.UserControls
 			order.Select();
 			name.Value = order.CompanyName;
 			addess.Value = order.address;
-			mail.Value = order.address;
+			mail.Value = order.email;
 			tel.Value = order.tel;
 			proname.Value = order.ProductName;
 			price.Value = order.Price;
