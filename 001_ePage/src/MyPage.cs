@@ -57,9 +57,6 @@ namespace ePage
 			// 皮肤获取
 				info.GetSkint();  
 				BG=info.Title;
-				// Overwrites the value just taken from info.Title, so the background is always
-				// this fixed image.
-				BG="images/bg.gif";
 			//获取样式
 				Skin=info.Content;
 			//绑定数据
@@ -106,7 +103,7 @@ namespace ePage
 					Path=Array; 
 					break;
 				case 2:
-					Array.Add("~/UserControls/GuestBook.ascx");
+					Array.Add("~/UserControls/GBook.ascx");
 					Path=Array; 
 					break;
 				case 3:
@@ -118,7 +115,7 @@ namespace ePage
 					Path=Array; 
 					break;
 				case 5:
-					Array.Add("~/UserControls/LinkUs.ascx"); 
+					Array.Add("~/UserControls/ListLink.ascx"); 
 					Path=Array; 
 					break;
 				// For 4, or any value not listed, Path is left as it is. On a postback the list
