@@ -47,7 +47,7 @@ namespace WebControlForCalderia
 			set{this.ViewState["CurrentPageIndex"]=value;}
 		}
 
-		public int PageCount
+		private int PageCount
 		{
 			get{return (RecordCount+PageSize-1)/PageSize;}
 		}

@@ -125,7 +125,7 @@ namespace System.Data.OleDb
 			Connection=connection;
 		}
 
-		public OleDbConnection Connection { get; set; }
+		public OleDbConnection Connection { get; private set; }
 
 		public OleDbParameterCollection Parameters
 		{

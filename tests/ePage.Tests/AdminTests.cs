@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -18,20 +17,17 @@ namespace ePage.Tests
 			this.site=site;
 		}
 
-		private static Dictionary<string, string> Set(params string[] pairs)
+		private static string Card(Page login)
 		{
-			var d=new Dictionary<string, string>();
-			for(int i=0; i<pairs.Length; i+=2)
-				d[pairs[i]]=pairs[i+1];
-			return d;
+			return Regex.Match(login.Html, "<span id=\"Card\">(\\d+)</span>").Groups[1].Value;
 		}
 
 		private Client Admin()
 		{
 			Client client=new Client(site);
 			Page login=client.Get("/ePage/Admin/Index.aspx");
-			string card=Regex.Match(login.Html, "<span id=\"Card\">(\\d+)</span>").Groups[1].Value;
-			Assert.Contains("left.aspx", client.Post(login, null, Set("t1", "admin", "t2", "admin", "compcn", card, "Submit1", "登录")).Html);
+			string card=Card(login);
+			Assert.Contains("left.aspx", client.Post(login, null, Client.Set("t1", "admin", "t2", "admin", "compcn", card, "Submit1", "登录")).Html);
 			return client;
 		}
 
@@ -42,10 +38,10 @@ namespace ePage.Tests
 			Assert.Contains("连接超时", client.Get("/ePage/Admin/left.aspx").Html);
 			Assert.Contains("连接超时", client.Get("/ePage/Index.aspx?TabID=1&p=Add_order").Html);
 			Page login=client.Get("/ePage/Admin/Index.aspx");
-			string card=Regex.Match(login.Html, "<span id=\"Card\">(\\d+)</span>").Groups[1].Value;
-			Assert.Contains("认证码不正确", client.Post(login, null, Set("t1", "admin", "t2", "admin", "compcn", "0", "Submit1", "登录")).Html);
-			Assert.Contains("用户名或密码不正确", client.Post(login, null, Set("t1", "admin", "t2", "bad", "compcn", card, "Submit1", "登录")).Html);
-			Page main=client.Post(login, null, Set("t1", "admin", "t2", "admin", "compcn", card, "Submit1", "登录"));
+			string card=Card(login);
+			Assert.Contains("认证码不正确", client.Post(login, null, Client.Set("t1", "admin", "t2", "admin", "compcn", "0", "Submit1", "登录")).Html);
+			Assert.Contains("用户名或密码不正确", client.Post(login, null, Client.Set("t1", "admin", "t2", "bad", "compcn", card, "Submit1", "登录")).Html);
+			Page main=client.Post(login, null, Client.Set("t1", "admin", "t2", "admin", "compcn", card, "Submit1", "登录"));
 			Assert.Contains("<frame name=\"left\" src=\"left.aspx\">", main.Html);
 			Page menu=client.Get("/ePage/Admin/left.aspx");
 			Assert.Contains("AddLink.aspx?title=友情链接", menu.Html);
@@ -57,13 +53,13 @@ namespace ePage.Tests
 		{
 			Client client=Admin();
 			Page page=client.Get("/ePage/Admin/AddTab.aspx");
-			page=client.Post(page, null, Set("t1", "A3栏目", "Sort", "70", "RadioButtonList1", "ListNews", "Left$0", "LastNews", "top", "<b>top</b>", "Button1", "提交"));
+			page=client.Post(page, null, Client.Set("t1", "A3栏目", "Sort", "70", "RadioButtonList1", "ListNews", "Left$0", "LastNews", "top", "<b>top</b>", "Button1", "提交"));
 			int id=Convert.ToInt32(site.Sql("SELECT TabID FROM Tab WHERE TabName='A3栏目' AND Type='ListNews' AND WebBox='LastNews,' AND TopText='<b>top</b>'"));
 			page=client.Get("/ePage/Admin/AddTab.aspx");
 			Assert.Matches("A3栏目</td><td>新闻列表</td><td><a href=AddNews.aspx\\?TabID="+id+">", page.Html);
 			page=client.Post(page, Client.RowTarget(page.Html, "A3栏目", "LinkButton1"));
 			Assert.Contains("value=\"A3栏目\"", page.Html);
-			client.Post(page, null, Set("t1", "A3改", "Button1", "提交"));
+			client.Post(page, null, Client.Set("t1", "A3改", "Button1", "提交"));
 			Assert.Equal("A3改", site.Sql("SELECT TabName FROM Tab WHERE TabID=@0", id));
 			foreach(string table in new[] { "Info", "File", "Pic", "GBook" })
 				site.Sql("INSERT INTO "+table+" (TabID) VALUES (@0)", id);
@@ -79,8 +75,8 @@ namespace ePage.Tests
 			int tab=site.Tab("A4", "Info", 71);
 			Client client=Admin();
 			Page page=client.Get("/ePage/Admin/AddInfo.aspx?TabID="+tab);
-			page=client.Post(page, "LinkButton1", Set("FreeTextBox1", "<p>it's one</p>"));
-			client.Post(page, "LinkButton1", Set("FreeTextBox1", "<p>it's two</p>"));
+			page=client.Post(page, "LinkButton1", Client.Set("FreeTextBox1", "<p>it's one</p>"));
+			client.Post(page, "LinkButton1", Client.Set("FreeTextBox1", "<p>it's two</p>"));
 			Assert.Equal(1L, site.Sql("SELECT count(*) FROM Info WHERE TabID=@0", tab));
 			Assert.Contains("<p>it's two</p>", client.Get("/ePage/Index.aspx?TabID="+tab+"&p=Info").Html);
 		}
@@ -92,11 +88,11 @@ namespace ePage.Tests
 			Client client=Admin();
 			string url="/ePage/Admin/AddNews.aspx?TabID="+tab;
 			Page page=client.Get(url);
-			Assert.Contains("alert('内容不能为空！！')", client.Post(page, "okButton", Set("t1", "空")).Html);
-			page=client.Post(client.Get(url), "okButton", Set("t1", "A5新闻", "FreeTextBox1", "A5内容"));
+			Assert.Contains("alert('内容不能为空！！')", client.Post(page, "okButton", Client.Set("t1", "空")).Html);
+			page=client.Post(client.Get(url), "okButton", Client.Set("t1", "A5新闻", "FreeTextBox1", "A5内容"));
 			page=client.Post(page, Client.RowTarget(page.Html, "A5新闻", "LinkButton1"));
 			Assert.Contains("A5内容</textarea>", page.Html);
-			client.Post(page, "okButton", Set("t1", "A5改"));
+			client.Post(page, "okButton", Client.Set("t1", "A5改"));
 			Assert.Equal("A5改,A5内容", site.Sql("SELECT Title||','||Content FROM Info WHERE TabID=@0", tab));
 		}
 
@@ -113,7 +109,7 @@ namespace ePage.Tests
 			}
 			Client client=Admin();
 			Page page=client.Get("/ePage/Admin/AddPic.aspx?TabID="+tab);
-			client.Post(page, "okButton", Set("Title", "A6图", "Name", "n", "Content", "c", "copyRight", "(c) ePage"), Tuple.Create("AspUpImage1$ctl01", "a.png", png));
+			client.Post(page, "okButton", Client.Set("Title", "A6图", "Name", "n", "Content", "c", "copyRight", "(c) ePage"), Tuple.Create("AspUpImage1$ctl01", "a.png", png));
 			string big=(string)site.Sql("SELECT Bimg FROM Pic WHERE TabID=@0", tab), small=(string)site.Sql("SELECT Simg FROM Pic WHERE TabID=@0", tab);
 			using(Image b=Image.FromFile(site.Path+"/Images/img1/"+big))
 			using(Bitmap s=new Bitmap(site.Path+"/Images/img2/"+small))
@@ -130,7 +126,7 @@ namespace ePage.Tests
 			int tab=site.Tab("A7", "ListFile", 74);
 			Client client=Admin();
 			Page page=client.Get("/ePage/Admin/AddFile.aspx?TabID="+tab);
-			client.Post(page, "okButton", Set("Title", "A7文件", "Name", "n", "Content", "c"), Tuple.Create("AspNetUploadFile1$ctl01", "a.zip", new byte[3000]));
+			client.Post(page, "okButton", Client.Set("Title", "A7文件", "Name", "n", "Content", "c"), Tuple.Create("AspNetUploadFile1$ctl01", "a.zip", new byte[3000]));
 			string url=(string)site.Sql("SELECT Url FROM File WHERE TabID=@0", tab);
 			Assert.EndsWith(".zip", url);
 			Assert.Equal(3000, new FileInfo(site.Path+"/UpLoad/File/"+url).Length);
@@ -142,9 +138,9 @@ namespace ePage.Tests
 		{
 			Client client=Admin();
 			string url="/ePage/Admin/AddLink.aspx?title=%E5%8F%8B%E6%83%85%E9%93%BE%E6%8E%A5";
-			Page page=client.Post(client.Get(url), "okButton", Set("t1", "A8链接", "Content", "http://a8.example"));
+			Page page=client.Post(client.Get(url), "okButton", Client.Set("t1", "A8链接", "Content", "http://a8.example"));
 			page=client.Post(page, Client.RowTarget(page.Html, "A8链接", "LinkButton1"));
-			client.Post(page, "okButton", Set("t1", "A8改"));
+			client.Post(page, "okButton", Client.Set("t1", "A8改"));
 			int tab=site.Tab("A8", "Info", 75, "", "", "ListLink");
 			Assert.Contains("<a href=http://a8.example target=_blank>·A8改</a>", client.Get("/ePage/Index.aspx?TabID="+tab+"&p=Info").Html);
 		}
@@ -155,10 +151,10 @@ namespace ePage.Tests
 			int tab=site.Tab("A9", "Info", 76, "A9 head");
 			Client client=Admin();
 			Page page=client.Get("/ePage/Admin/SelectStyle.aspx");
-			Assert.Contains("操作成功", client.Post(page, "okButton", Set("Select1", "Style/BasePage.txt")).Html);
+			Assert.Contains("操作成功", client.Post(page, "okButton", Client.Set("Select1", "Style/BasePage.txt")).Html);
 			Assert.Contains("BasePage.ascx", File.ReadAllText(site.Path+"/Index.aspx"));
 			Assert.Matches("id=\"BasePage1_head\">A9 head", client.Get("/ePage/Index.aspx?TabID="+tab+"&p=Info").Html);
-			client.Post(page, "okButton", Set("Select1", "Style/Index.txt"));
+			client.Post(page, "okButton", Client.Set("Select1", "Style/Index.txt"));
 			Assert.Matches("id=\"head\">A9 head", client.Get("/ePage/Index.aspx?TabID="+tab+"&p=Info").Html);
 		}
 
@@ -180,8 +176,8 @@ namespace ePage.Tests
 		{
 			Client client=Admin();
 			string url="/ePage/Index.aspx?TabID=1&p=Add_Skin";
-			client.Post(client.Get(url), "LinkButton1", Set("Select1", "风格3"));
-			Page page=client.Post(client.Get(url), "LinkButton1", Set("Select1", "风格5", "BG", "images/a11.gif"));
+			client.Post(client.Get(url), "LinkButton1", Client.Set("Select1", "风格3"));
+			Page page=client.Post(client.Get(url), "LinkButton1", Client.Set("Select1", "风格5", "BG", "images/a11.gif"));
 			Assert.Contains("当前风格：风格5", page.Html);
 			Assert.Contains("value=\"images/a11.gif\"", page.Html);
 			Assert.Equal("Skin5,images/a11.gif", site.Sql("SELECT Content||','||Title FROM Info WHERE Type='Skin'"));
@@ -196,7 +192,7 @@ namespace ePage.Tests
 			string url="/ePage/Index.aspx?TabID="+tab+"&p=GBook";
 			Page page=client.Get(url);
 			page=client.Post(page, Client.RowTarget(page.Html, "访客", "edit"));
-			page=client.Post(page, Client.RowTarget(page.Html, "访客", "edit"), Set("myedit", "谢谢"));
+			page=client.Post(page, Client.RowTarget(page.Html, "访客", "edit"), Client.Set("myedit", "谢谢"));
 			Assert.Contains("谢谢", page.Html);
 			Assert.Contains("回复", client.Get(url).Html);
 			page=client.Post(page, Client.RowTarget(page.Html, "访客", "del"));

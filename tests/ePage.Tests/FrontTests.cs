@@ -28,7 +28,7 @@ namespace ePage.Tests
 			Page page=client.Get(list);
 			Assert.True(page.Html.IndexOf("·N10")<page.Html.IndexOf("·N09"));
 			Assert.DoesNotContain("·N00", page.Html);
-			page=client.Post(page, "AspNetPager1", new Dictionary<string, string> { { "__EVENTARGUMENT", "2" } });
+			page=client.Post(page, "AspNetPager1", Client.Set("__EVENTARGUMENT", "2"));
 			Assert.Contains("·N00", page.Html);
 			Assert.DoesNotContain("·N10", page.Html);
 
@@ -96,7 +96,7 @@ namespace ePage.Tests
 			int tab=site.Tab("留言", "GBook", 64);
 			Client client=new Client(site);
 			Page page=client.Get("/ePage/Index.aspx?TabID="+tab+"&p=GBook");
-			var message=new Dictionary<string, string> { { "Submit1", "提交" }, { "name", "" }, { "email", "a@b.org" }, { "tel", "123" }, { "content", "你好 it's me" } };
+			var message=Client.Set("Submit1", "提交", "name", "", "email", "a@b.org", "tel", "123", "content", "你好 it's me");
 			Page refused=client.Post(page, null, message);
 			Assert.Matches("<span[^>]*Requiredfieldvalidator1\"[^>]*style=\"color:Red;\">请填写姓名", refused.Html);
 			message["name"]="张三";
@@ -112,7 +112,7 @@ namespace ePage.Tests
 			int tab=site.Tab("订单", "Order", 65);
 			Client client=new Client(site);
 			Page page=client.Get("/ePage/Index.aspx?TabID="+tab+"&p=Order");
-			var order=new Dictionary<string, string> { { "Submit1", "提交" } };
+			var order=Client.Set("Submit1", "提交");
 			foreach(string f in new[] { "name", "addess", "mail", "tel", "proname", "price", "Content" })
 				order[f]=f=="mail" ? "o@b.org" : "订单"+f;
 			page=client.Post(page, null, order);

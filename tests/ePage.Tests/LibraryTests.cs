@@ -33,7 +33,7 @@ namespace ePage.Tests
 		private string Upload(params Tuple<string, string, byte[]>[] files)
 		{
 			Client client=new Client(site);
-			Page page=client.Post(client.Get(Example), null, new Dictionary<string, string> { { "Upload", "上传" } }, files);
+			Page page=client.Post(client.Get(Example), null, Client.Set("Upload", "上传"), files);
 			return Regex.Match(page.Html, "<span id=\"Result\">(.*?)</span>").Groups[1].Value;
 		}
 
@@ -90,7 +90,7 @@ namespace ePage.Tests
 			Page page=client.Get(Example);
 			Assert.Contains("__doPostBack('Pager','3')", page.Html);
 			Assert.DoesNotContain("__doPostBack('Pager','4')", page.Html);
-			page=client.Post(page, "Pager", new Dictionary<string, string> { { "__EVENTARGUMENT", "3" } });
+			page=client.Post(page, "Pager", Client.Set("__EVENTARGUMENT", "3"));
 			Assert.Contains("项目25<br>", page.Html);
 			Assert.DoesNotContain("项目20<br>", page.Html);
 			Assert.Contains("<b>[3]</b>", page.Html);

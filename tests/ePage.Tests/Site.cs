@@ -142,6 +142,15 @@ namespace ePage.Tests
 				Location=r.Headers.Location==null ? null : r.Headers.Location.OriginalString };
 		}
 
+		// Form values by control id: Set("t1", "value", ...).
+		public static Dictionary<string, string> Set(params string[] pairs)
+		{
+			Dictionary<string, string> d=new Dictionary<string, string>();
+			for(int i=0; i<pairs.Length; i+=2)
+				d[pairs[i]]=pairs[i+1];
+			return d;
+		}
+
 		// The postback target of the link whose control id is id.
 		public static string Target(string html, string id)
 		{
