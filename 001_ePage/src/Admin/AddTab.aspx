@@ -26,7 +26,7 @@
 <tr><td>排序</td><td><input id="Sort" type="text" runat="server"> <asp:RequiredFieldValidator id="RequiredFieldValidator2" runat="server" ControlToValidate="Sort" ErrorMessage="请填写排序"></asp:RequiredFieldValidator>
 <asp:RegularExpressionValidator id="RegularExpressionValidator1" runat="server" ControlToValidate="Sort" ErrorMessage="排序须为数字" ValidationExpression="-?\d+"></asp:RegularExpressionValidator></td></tr>
 <tr><td>模块</td><td><asp:RadioButtonList id="RadioButtonList1" runat="server" RepeatDirection="Horizontal"></asp:RadioButtonList>
-<asp:RequiredFieldValidator id="Requiredfieldvalidator3" runat="server" ControlToValidate="RadioButtonList1" ErrorMessage="请选择模块"></asp:RequiredFieldValidator> <asp:HyperLink id="EditCsl" runat="server" NavigateUrl="AddCls.aspx">分类管理</asp:HyperLink></td></tr>
+<asp:RequiredFieldValidator id="Requiredfieldvalidator3" runat="server" ControlToValidate="RadioButtonList1" ErrorMessage="请选择模块" EnableClientScript="False"></asp:RequiredFieldValidator> <asp:HyperLink id="EditCsl" runat="server" NavigateUrl="AddCls.aspx">分类管理</asp:HyperLink></td></tr>
 <tr><td>左边栏</td><td><asp:CheckBoxList id="Left" runat="server" RepeatDirection="Horizontal"></asp:CheckBoxList></td></tr>
 <tr><td>页头</td><td><FTB:FreeTextBox id="top" runat="server"></FTB:FreeTextBox></td></tr>
 <tr><td>页脚</td><td><FTB:FreeTextBox id="foot" runat="server"></FTB:FreeTextBox></td></tr>
