@@ -168,7 +168,8 @@ namespace System.Data.OleDb
 			return value;
 		}
 
-		internal DataTable Query()
+		//Reads the rows from startRecord on, at most maxRecords of them.
+		internal DataTable Query(int startRecord, int maxRecords)
 		{
 			DataTable table=new DataTable();
 			using(SqliteCommand cmd=Build())
@@ -180,8 +181,10 @@ namespace System.Data.OleDb
 					table.Columns.Add(reader.GetName(i), type==typeof(long) ? typeof(int) : type);
 				}
 				object[] values=new object[reader.FieldCount];
-				while(reader.Read())
+				for(int row=0; row-startRecord<maxRecords && reader.Read(); row++)
 				{
+					if(row<startRecord)
+						continue;
 					for(int i=0; i<values.Length; i++)
 						values[i]=Jet(reader.GetValue(i));
 					table.Rows.Add(values);
@@ -198,7 +201,7 @@ namespace System.Data.OleDb
 
 		public object ExecuteScalar()
 		{
-			DataTable table=Query();
+			DataTable table=Query(0, 1);
 			return table.Rows.Count==0 ? null : table.Rows[0][0];
 		}
 
@@ -209,7 +212,7 @@ namespace System.Data.OleDb
 
 		public OleDbDataReader ExecuteReader(CommandBehavior behavior)
 		{
-			DataTable table=Query();
+			DataTable table=Query(0, int.MaxValue);
 			if((behavior & CommandBehavior.CloseConnection)!=0)
 				Connection.Close();
 			return new OleDbDataReader(table);
@@ -269,20 +272,17 @@ namespace System.Data.OleDb
 			bool opened=command.Connection.State!=ConnectionState.Open;
 			if(opened)
 				command.Connection.Open();
-			DataTable all;
+			DataTable table;
 			try
 			{
-				all=command.Query();
+				table=command.Query(startRecord, maxRecords);
 			}
 			finally
 			{
 				if(opened)
 					command.Connection.Close();
 			}
-			DataTable table=all.Clone();
 			table.TableName=srcTable;
-			for(int i=startRecord; i<all.Rows.Count && i-startRecord<maxRecords; i++)
-				table.ImportRow(all.Rows[i]);
 			dataSet.Tables.Add(table);
 			return table.Rows.Count;
 		}
