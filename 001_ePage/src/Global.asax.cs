@@ -38,6 +38,7 @@ namespace ePage
 
 		protected void Application_EndRequest(Object sender, EventArgs e)
 		{
+			if(!(Context.Handler is System.Web.UI.Page)) return;
 			DateTime StartTime=(DateTime)Context.Items["StartTime"];
 			DateTime Endtime=System.DateTime.Now;
 			TimeSpan TS=Endtime-StartTime;

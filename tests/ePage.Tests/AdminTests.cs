@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Net;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -109,7 +110,11 @@ namespace ePage.Tests
 			}
 			Client client=Admin();
 			Page page=client.Get("/ePage/Admin/AddPic.aspx?TabID="+tab);
-			client.Post(page, "okButton", Client.Set("Title", "A6图", "Name", "n", "Content", "c", "copyRight", "(c) ePage"), Tuple.Create("AspUpImage1$ctl01", "a.png", png));
+			page=client.Post(page, "okButton", Client.Set("Title", "A6图", "Name", "n", "Content", "Tom's 采茶图", "copyRight", "(c) ePage"), Tuple.Create("AspUpImage1$ctl01", "a.png", png));
+			page=client.Post(page, Client.RowTarget(page.Html, "A6图", "LinkButton1"));
+			Assert.Contains(">Tom&#39;s 采茶图</textarea>", page.Html);
+			Assert.Equal(HttpStatusCode.OK, client.Post(page, "okButton", Client.Set("Title", "A6改")).Status);
+			Assert.Equal("A6改,Tom&#39;s 采茶图", site.Sql("SELECT Title||','||Content FROM Pic WHERE TabID=@0", tab));
 			string big=(string)site.Sql("SELECT Bimg FROM Pic WHERE TabID=@0", tab), small=(string)site.Sql("SELECT Simg FROM Pic WHERE TabID=@0", tab);
 			using(Image b=Image.FromFile(site.Path+"/Images/img1/"+big))
 			using(Bitmap s=new Bitmap(site.Path+"/Images/img2/"+small))
@@ -161,11 +166,12 @@ namespace ePage.Tests
 		[Fact]
 		public void OrderIsViewedAndMarkedHandled()
 		{
-			site.Sql("INSERT INTO Orders (CompanyName,email,address,IsTrue,AddTime) VALUES ('A10公司','a10@b.org','A10地址','否','2099-01-01')");
+			site.Sql("INSERT INTO Orders (CompanyName,email,address,Content,IsTrue,AddTime) VALUES ('A10公司','a10@b.org','A10地址',@0,'否','2099-01-01')", "第一批：十盒\n第二批");
 			Client client=Admin();
 			Page page=client.Get("/ePage/Index.aspx?TabID=1&p=Add_order");
 			page=client.Post(page, Client.RowTarget(page.Html, "A10公司", "LinkButton1"));
 			Assert.Matches("name=\"ctl\\d+\\$mail\"[^>]*value=\"a10@b.org\"", page.Html);
+			Assert.Contains(">第一批：十盒\n第二批</textarea>", page.Html);
 			page=client.Post(page, "okButton");
 			Assert.Equal("是", site.Sql("SELECT IsTrue FROM Orders WHERE CompanyName='A10公司'"));
 			Assert.Matches("A10公司(?:(?!</tr>).)*已处理", page.Html);

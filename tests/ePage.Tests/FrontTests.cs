@@ -99,6 +99,12 @@ namespace ePage.Tests
 			var message=Client.Set("Submit1", "提交", "name", "", "email", "a@b.org", "tel", "123", "content", "你好 it's me");
 			Page refused=client.Post(page, null, message);
 			Assert.Matches("<span[^>]*Requiredfieldvalidator1\"[^>]*style=\"color:Red;\">请填写姓名", refused.Html);
+			Assert.Equal(0L, site.Sql("SELECT count(*) FROM GBook WHERE TabID=@0", tab));
+			Assert.Contains("页面执行耗时", page.Html);
+			string script=System.Net.WebUtility.HtmlDecode(Regex.Match(page.Html, "src=\"(/ePage/WebResource\\.axd[^\"]*)\"").Groups[1].Value);
+			string js=client.Get(script).Html;
+			Assert.Contains("function WebForm_", js);
+			Assert.DoesNotContain("页面执行耗时", js);
 			message["name"]="张三";
 			page=client.Post(page, null, message);
 			Assert.Contains("<b>张三</b>", page.Html);
@@ -114,7 +120,12 @@ namespace ePage.Tests
 			Page page=client.Get("/ePage/Index.aspx?TabID="+tab+"&p=Order");
 			var order=Client.Set("Submit1", "提交");
 			foreach(string f in new[] { "name", "addess", "mail", "tel", "proname", "price", "Content" })
-				order[f]=f=="mail" ? "o@b.org" : "订单"+f;
+				order[f]=f=="mail" ? "buyer.at.example.com" : "订单"+f;
+			Page refused=client.Post(page, null, order);
+			Assert.Contains("E-mail格式不正确", refused.Html);
+			Assert.DoesNotContain("订单已提交", refused.Html);
+			Assert.Equal(0L, site.Sql("SELECT count(*) FROM Orders WHERE CompanyName='订单name'"));
+			order["mail"]="o@b.org";
 			page=client.Post(page, null, order);
 			Assert.Contains("订单已提交", page.Html);
 			Assert.Equal(1L, site.Sql("SELECT count(*) FROM Orders WHERE CompanyName='订单name' AND email='o@b.org' AND IsTrue='否'"));

@@ -57,7 +57,7 @@ namespace ePage.Admin
 		{
 			p.Select("select * from File where id="+int.Parse(ViewState["comID"].ToString())+"");
 			Title.Value=p.Title;
-			Content.Value=p.Content;
+			Content.Value=Server.HtmlDecode(p.Content);
 			Name.Value=p.Name;
 		}
 

@@ -66,7 +66,7 @@ namespace ePage.Admin
 		{
 			p.Select("select * from Pic where id="+int.Parse(ViewState["comID"].ToString())+"");
 			Title.Value=p.Title;
-			Content.Value=p.Content;
+			Content.Value=Server.HtmlDecode(p.Content);
 			Name.Value=p.Name;
 			string strimg=p.Simg;
 			img.ImageUrl="../Images/img2/"+strimg;

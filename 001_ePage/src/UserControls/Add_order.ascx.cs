@@ -63,7 +63,7 @@ namespace ePage.UserControls
 			tel.Value = order.tel;
 			proname.Value = order.ProductName;
 			price.Value = order.Price;
-			Content.Value = Tool.TextToHtml(order.Content);
+			Content.Value = Server.HtmlDecode(order.Content);
 		}
 		public string GetIsTrue(string IsTrue)
 		{

@@ -145,6 +145,7 @@ namespace ePage.UserControls
 
 		private void Submit1_ServerClick(object sender, System.EventArgs e)
 		{
+			if(!Page.IsValid) return;
 			string sql="INSERT INTO GBook (TabID,UserName,tel,Content,AddTime,email,ip) VALUES ("+Convert.ToInt32(Request.QueryString["TabID"])+",'"+SqlText(this.name.Text.Trim())+"','"+SqlText(tel.Text)+"','"+SqlText(Tool.HtmlToText(content.Text))+"','"+DateTime.Now+"','"+SqlText(this.email.Text.Trim())+"','"+SqlText(Page.Request.UserHostAddress)+"')";
 			this.info.SqlFunction(sql);
 			this.BindData();

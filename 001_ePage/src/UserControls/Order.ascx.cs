@@ -62,6 +62,7 @@ namespace ePage.UserControls
 
 		private void Submit1_ServerClick(object sender, System.EventArgs e)
 		{
+			if(!Page.IsValid) return;
 
 			CInfo cinfo = new CInfo();
 			string sql="INSERT INTO Orders (ProductName,Price,Content,email,tel,address,CompanyName,AddTime,IsTrue) VALUES ('"+SqlText(proname.Value)+"','"+ SqlText(price.Value) +"','"+  SqlText(Tool.HtmlToText(Content.Value)) +"','"+ SqlText(mail.Value) +"','"+ SqlText(tel.Value) +"','"+ SqlText(addess.Value) +"','"+ SqlText(name.Value) +"','"+ DateTime.Now +"','否')";
