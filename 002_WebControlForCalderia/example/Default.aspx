@@ -41,7 +41,7 @@ void Upload_Click(object sender, EventArgs e)
 <cc1:ConfirmImageButton id="Confirm3" runat="server" ImageUrl="ubbimages/bold.gif" ConfirmMessage="确定保存吗?"></cc1:ConfirmImageButton>
 <h3>UBB工具栏</h3>
 <cc1:AspNetUBB id="Ubb" runat="server" ControlToEdit="UbbText" Width="500px"></cc1:AspNetUBB>
-<asp:TextBox id="UbbText" runat="server" CssClass="UbbClass" TextMode="MultiLine" Rows="5" Columns="60"></asp:TextBox>
+<asp:TextBox id="UbbText" runat="server" CssClass="UbbClass" Columns="60"></asp:TextBox>
 <h3>上传</h3>
 文件(zip,txt，2KB以内)：<cc1:AspNetUploadFile id="UploadFile" runat="server" FilePath="upload" FileProperty="zip,txt" FileSize="2" Must="true"></cc1:AspNetUploadFile><br>
 图片：<cc1:AspUpImage id="UpImage" runat="server" OldSavePath="upload" NewSavePath="upload" ZipRate="100"></cc1:AspUpImage><br>

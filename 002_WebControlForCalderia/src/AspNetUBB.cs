@@ -106,19 +106,19 @@ namespace WebControlForCalderia
 				 <OPTION value=楷体_GB2312>楷体</OPTION>
 				 <OPTION value=新宋体>新宋体</OPTION>
 				 <OPTION value=黑体>黑体</OPTION> <OPTION value=隶书>隶书</OPTION> <OPTION 
-        value=Andale Mono>Andale Mono</OPTION> <OPTION 
-        value=Arial>Arial</OPTION> <OPTION value=Arial Black>Arial 
-        Black</OPTION> <OPTION value=Book Antiqua>Book Antiqua</OPTION> 
-        <OPTION value=Century Gothic>Century Gothic</OPTION> <OPTION 
-        value=Comic Sans MS>Comic Sans MS</OPTION> <OPTION 
-        value=Courier New>Courier New</OPTION> <OPTION 
+        value=""Andale Mono"">Andale Mono</OPTION> <OPTION 
+        value=Arial>Arial</OPTION> <OPTION value=""Arial Black"">Arial 
+        Black</OPTION> <OPTION value=""Book Antiqua"">Book Antiqua</OPTION> 
+        <OPTION value=""Century Gothic"">Century Gothic</OPTION> <OPTION 
+        value=""Comic Sans MS"">Comic Sans MS</OPTION> <OPTION 
+        value=""Courier New"">Courier New</OPTION> <OPTION 
         value=Georgia>Georgia</OPTION> <OPTION value=Impact>Impact</OPTION> 
         <OPTION value=Tahoma>Tahoma</OPTION> <OPTION 
-        value=Times New Roman>Times New Roman</OPTION> <OPTION 
-        value=Trebuchet MS>Trebuchet MS</OPTION> <OPTION 
-        value=Script MT Bold>Script MT Bold</OPTION> <OPTION 
+        value=""Times New Roman"">Times New Roman</OPTION> <OPTION 
+        value=""Trebuchet MS"">Trebuchet MS</OPTION> <OPTION 
+        value=""Script MT Bold"">Script MT Bold</OPTION> <OPTION 
         value=Stencil>Stencil</OPTION> <OPTION value=Verdana>Verdana</OPTION> 
-        <OPTION value=Lucida Console>Lucida Console</OPTION>
+        <OPTION value=""Lucida Console"">Lucida Console</OPTION>
 </SELECT>
 字体大小<SELECT onchange=""if(this.options[this.selectedIndex].value!=''){showsize(this.options[this.selectedIndex].value);this.options[0].selected=true;}else {this.selectedIndex=0;} "" name=size>
 		<OPTION value=1 selected>1</OPTION>

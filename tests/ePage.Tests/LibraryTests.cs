@@ -57,6 +57,20 @@ namespace ePage.Tests
 		}
 
 		[Fact]
+		public void UbbToolbarOffersWholeFontNamesBesideItsBox()
+		{
+			string html=new Client(site).Get(Example).Html;
+			string fonts=Regex.Match(html, "name=font>(.*?)</SELECT>", RegexOptions.Singleline).Groups[1].Value;
+			// A browser reads an unquoted value up to the first space.
+			MatchCollection options=Regex.Matches(fonts, "<OPTION\\s+value=(?:\"([^\"]*)\"|([^\\s>]*))[^>]*>([^<]*)</OPTION>");
+			Assert.Equal(21, options.Count);
+			foreach(Match option in options)
+				if(!option.Groups[3].Value.StartsWith("楷体"))
+					Assert.Equal(Regex.Replace(option.Groups[3].Value, "\\s+", " "), option.Groups[1].Value+option.Groups[2].Value);
+			Assert.Matches("<input type=\"text\"[^>]*id=\"UbbText\" class=\"UbbClass\"", html);
+		}
+
+		[Fact]
 		public void UploadFileChecksPresenceTypeAndSize()
 		{
 			Assert.StartsWith("文件：请正确选择上传文件|False", Upload());
