@@ -36,9 +36,9 @@ void Upload_Click(object sender, EventArgs e)
 <body>
 <form id="Form1" method="post" runat="server" enctype="multipart/form-data">
 <h3>确认按钮</h3>
-<cc1:ConfirmButton id="Confirm1" runat="server" Text="删除" ConfirmMessage="确定删除吗?"></cc1:ConfirmButton>
-<cc1:ConfirmLinkButton id="Confirm2" runat="server" ConfirmMessage="确定提交吗?">提交</cc1:ConfirmLinkButton>
-<cc1:ConfirmImageButton id="Confirm3" runat="server" ImageUrl="ubbimages/bold.gif" ConfirmMessage="确定保存吗?"></cc1:ConfirmImageButton>
+<cc1:ConfirmButton id="Confirm1" runat="server" Text="删除" ConfirmMessage="确定删除'项目'吗?"></cc1:ConfirmButton>
+<cc1:ConfirmLinkButton id="Confirm2" runat="server" ConfirmMessage="确定提交'项目'吗?">提交</cc1:ConfirmLinkButton>
+<cc1:ConfirmImageButton id="Confirm3" runat="server" ImageUrl="ubbimages/bold.gif" ConfirmMessage="确定保存'项目'吗?"></cc1:ConfirmImageButton>
 <h3>UBB工具栏</h3>
 <cc1:AspNetUBB id="Ubb" runat="server" ControlToEdit="UbbText" Width="500px"></cc1:AspNetUBB>
 <asp:TextBox id="UbbText" runat="server" CssClass="UbbClass" Columns="60"></asp:TextBox>

@@ -71,11 +71,11 @@ namespace WebControlForCalderia
 			// the list.
 			get{
 				// Width is written in its Unit string form, so a Width of 200 pixels gives
-				// width=200px. Each onclick name must match a function defined in scriptStr. The
+				// width="200px". Each onclick name must match a function defined in scriptStr. The
 				// four media images carry no onclick. Image paths are relative, so the ubbimages
 				// folder is looked up under the hosting page's own directory.
 				return @"
-<TABLE cellSpacing=1 width=" + this.Width + @" border=0>
+<TABLE cellSpacing=1 width=""" + this.Width + @""" border=0>
   <TBODY>
   <TR>
     <TD width=100%>
@@ -102,7 +102,8 @@ namespace WebControlForCalderia
   <TR>
     <TD width=100%>
 字体：<SELECT onchange=""if(this.options[this.selectedIndex].value!=''){showfont(this.options[this.selectedIndex].value);this.options[0].selected=true;}else {this.selectedIndex=0;} ""  name=font>
-				 <OPTION value=宋体 selected>宋体</OPTION>
+				 <OPTION value="""" selected></OPTION>
+				 <OPTION value=宋体>宋体</OPTION>
 				 <OPTION value=楷体_GB2312>楷体</OPTION>
 				 <OPTION value=新宋体>新宋体</OPTION>
 				 <OPTION value=黑体>黑体</OPTION> <OPTION value=隶书>隶书</OPTION> <OPTION 
@@ -121,17 +122,19 @@ namespace WebControlForCalderia
         <OPTION value=""Lucida Console"">Lucida Console</OPTION>
 </SELECT>
 字体大小<SELECT onchange=""if(this.options[this.selectedIndex].value!=''){showsize(this.options[this.selectedIndex].value);this.options[0].selected=true;}else {this.selectedIndex=0;} "" name=size>
-		<OPTION value=1 selected>1</OPTION>
+		<OPTION value="""" selected></OPTION>
+		<OPTION value=1>1</OPTION>
 		<OPTION value=2>2</OPTION>
 		<OPTION value=3>3</OPTION>
 		<OPTION value=4>4</OPTION>
 		</SELECT>
 <FONT face=宋体 color=#333333>颜色：</FONT> 
 		<SELECT onchange=""if(this.options[this.selectedIndex].value!=''){showcolor(this.options[this.selectedIndex].value);this.options[0].selected=true;}else {this.selectedIndex=0;} "" name=color>
+		<OPTION value="""" selected></OPTION>
 		<OPTION style='COLOR: #f0f8ff; BACKGROUND-COLOR: #f0f8ff'
 
 
-        value=#F0F8FF selected>#F0F8FF</OPTION> <OPTION 
+        value=#F0F8FF>#F0F8FF</OPTION> <OPTION 
         style='COLOR: #faebd7; BACKGROUND-COLOR: #faebd7'
         value=#FAEBD7>#FAEBD7</OPTION> <OPTION 
         style='COLOR: #00ffff; BACKGROUND-COLOR: #00ffff '

@@ -110,7 +110,7 @@ namespace WebControlForCalderia
 	
 				//得到文件类型
 				string filepost;
-				filepost=System.IO.Path.GetExtension(files.FileName).Substring(1).ToLower();
+				filepost=System.IO.Path.GetExtension(files.FileName).TrimStart('.').ToLower();
 
 				if(!(FileProperty==""||FileProperty==null))
 				{
@@ -121,7 +121,7 @@ namespace WebControlForCalderia
 						this.FileName=filepost;
 						if(FileSize==0)
 						{
-							Random myrand=new Random();
+							Random myrand=new Random(Guid.NewGuid().GetHashCode());
 							string rand=myrand.Next().ToString()+myrand.NextDouble().ToString().Substring(3)+"."+filepost;
 							filUpload.PostedFile.SaveAs(this.Page.Server.MapPath(FilePath)+"\\"+rand);
 							this.GetUploadFileBool=true;//上传文件成功
@@ -138,7 +138,7 @@ namespace WebControlForCalderia
 							}
 							else
 							{
-								Random myrand=new Random();
+								Random myrand=new Random(Guid.NewGuid().GetHashCode());
 								string rand=myrand.Next().ToString()+myrand.NextDouble().ToString().Substring(3)+"."+filepost;
 								filUpload.PostedFile.SaveAs(this.Page.Server.MapPath(FilePath)+"/"+rand);
 								this.GetUploadFileBool=true;//上传文件成功
@@ -155,11 +155,17 @@ namespace WebControlForCalderia
 						return;
 					}
 				}
+				else if((",asp,asa,aspx,asmx,ashx,axd,").IndexOf("," + filepost + ",")>-1)
+				{
+					this.GetUploadFileBool=false;
+					this.FileName="请勿上传" + filepost + "类型文件";//服务器脚本
+					return;
+				}
 				else
 				{
 					if(FileSize==0)
 					{
-						Random myrand=new Random();
+						Random myrand=new Random(Guid.NewGuid().GetHashCode());
 						string rand=myrand.Next().ToString()+myrand.NextDouble().ToString().Substring(3)+"."+filepost;
 						filUpload.PostedFile.SaveAs(this.Page.Server.MapPath(FilePath)+"\\"+rand);
 						this.GetUploadFileBool=true;//上传文件成功
@@ -176,7 +182,7 @@ namespace WebControlForCalderia
 						}
 						else
 						{
-							Random myrand=new Random();
+							Random myrand=new Random(Guid.NewGuid().GetHashCode());
 							string rand=myrand.Next().ToString()+myrand.NextDouble().ToString().Substring(3)+"."+filepost;
 							filUpload.PostedFile.SaveAs(this.Page.Server.MapPath(FilePath)+"\\"+rand);
 							this.GetUploadFileBool=true;//上传文件成功

@@ -105,14 +105,13 @@ namespace WebControlForCalderia
 					return;
 				}
 
-				Random myrand=new Random();
+				Random myrand=new Random(Guid.NewGuid().GetHashCode());
 				string rand=myrand.Next().ToString()+myrand.NextDouble().ToString().Substring(3); 
 		
 				ofile=rand + "_b.Jpeg";
 				nfile=rand + "_s.Jpeg";
 
 
-				System.Drawing.Image oImage=System.Drawing.Image.FromStream(filUpload.PostedFile.InputStream);
 				int ifileLength= files.ContentLength;
 
 				if(ifileLength==0)//文件大小为零
@@ -120,27 +119,29 @@ namespace WebControlForCalderia
 					return;
 				}
 
-				//原始尺寸
-				iWidth=oImage.Width;
-				iHeight=oImage.Height;
-
-				zipRate=GetSum(zipRate);//得到压缩尺寸
-				
-				decimal icalc=System.Convert.ToDecimal(zipRate);
-				//原始图片尺寸小于压缩尺寸，不压缩
-				//原始图片尺寸大于压缩尺寸，压缩
 				try
 				{
+					System.Drawing.Image oImage=System.Drawing.Image.FromStream(filUpload.PostedFile.InputStream);
+
+					//原始尺寸
+					iWidth=oImage.Width;
+					iHeight=oImage.Height;
+
+					zipRate=GetSum(zipRate);//得到压缩尺寸
+				
+					decimal icalc=System.Convert.ToDecimal(zipRate);
+					//原始图片尺寸小于压缩尺寸，不压缩
+					//原始图片尺寸大于压缩尺寸，压缩
 					if(oImage.Width<icalc && oImage.Height<icalc)
 					{
 						if(zSavePath!="" && zSavePath!=null)
 						{
-							oImage.Save(this.Page.Server.MapPath(zSavePath)+"/"+nfile);//压缩后保存
+							oImage.Save(this.Page.Server.MapPath(zSavePath)+"/"+nfile,System.Drawing.Imaging.ImageFormat.Jpeg);//压缩后保存
 							newname=nfile;
 						}
 						if(oSavePath!="" && oSavePath!=null)
 						{
-							oImage.Save(this.Page.Server.MapPath(oSavePath)+"/"+ofile);//原始图片保存
+							oImage.Save(this.Page.Server.MapPath(oSavePath)+"/"+ofile,System.Drawing.Imaging.ImageFormat.Jpeg);//原始图片保存
 							oldname=ofile;
 						}
 
@@ -177,6 +178,8 @@ namespace WebControlForCalderia
 
 
 						//在图片加上文本水印
+						if((oImage.PixelFormat & System.Drawing.Imaging.PixelFormat.Indexed)!=0)
+							oImage=new Bitmap(oImage);//索引色图片不能绘图，先转为真彩色
 						Graphics gOld = Graphics.FromImage(oImage);//原始图形图象
 						if(copyright!="" && copyright!=null)
 						{
@@ -198,19 +201,21 @@ namespace WebControlForCalderia
 
 						if(zSavePath!="" && zSavePath!=null)
 						{
-							imgNew.Save(this.Page.Server.MapPath(zSavePath)+"/"+nfile);//压缩后保存
+							imgNew.Save(this.Page.Server.MapPath(zSavePath)+"/"+nfile,System.Drawing.Imaging.ImageFormat.Jpeg);//压缩后保存
 							newname=nfile;
 						}
 						if(oSavePath!="" && oSavePath!=null)
 						{
-							oImage.Save(this.Page.Server.MapPath(oSavePath)+"/"+ofile);//原始图片保存
+							oImage.Save(this.Page.Server.MapPath(oSavePath)+"/"+ofile,System.Drawing.Imaging.ImageFormat.Jpeg);//原始图片保存
 							oldname=ofile;
 						}
 						//处置对象
 						gNew.Dispose();//新图片处置
 						gOld.Dispose();
+						imgNew.Dispose();
 
 					}
+					oImage.Dispose();
 
 				}
 				catch(ArgumentException e)

@@ -29,7 +29,7 @@ namespace WebControlForCalderia
 
 		protected override void AddAttributesToRender(HtmlTextWriter writer)
 		{
-			writer.AddAttribute("onclick","return confirm('"+confirmMessage+"');");
+			writer.AddAttribute("onclick","return confirm('"+HttpUtility.JavaScriptStringEncode(confirmMessage)+"');");
 			base.AddAttributesToRender(writer);
 		}
 		

@@ -35,7 +35,7 @@ namespace WebControlForCalderia
 		{
 			//创建状态条内容
 			string errorText = "创建控件时出错！"+e.Message;
-			return GetEmptyDesignTimeHtml();
+			return CreatePlaceHolderDesignTimeHtml(errorText);
 		}
 	}
 }

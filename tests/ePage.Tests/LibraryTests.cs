@@ -19,12 +19,12 @@ namespace ePage.Tests
 			this.site=site;
 		}
 
-		private static byte[] Png(int width, int height)
+		private static byte[] Picture(int width, int height, ImageFormat format)
 		{
 			using(Bitmap b=new Bitmap(width, height))
 			using(MemoryStream m=new MemoryStream())
 			{
-				b.Save(m, ImageFormat.Png);
+				b.Save(m, format);
 				return m.ToArray();
 			}
 		}
@@ -41,9 +41,9 @@ namespace ePage.Tests
 		public void ConfirmButtonsAskWithTheirMessage()
 		{
 			string html=new Client(site).Get(Example).Html;
-			Assert.Matches("<input onclick=\"return confirm\\(&#39;确定删除吗\\?&#39;\\);\" type=\"submit\"", html);
-			Assert.Matches("<a onclick=\"return confirm\\(&#39;确定提交吗\\?&#39;\\);\"", html);
-			Assert.Matches("<input onclick=\"return confirm\\(&#39;确定保存吗\\?&#39;\\);\" type=\"image\"", html);
+			Assert.Matches("<input onclick=\"return confirm\\(&#39;确定删除\\\\u0027项目\\\\u0027吗\\?&#39;\\);\" type=\"submit\"", html);
+			Assert.Matches("<a onclick=\"return confirm\\(&#39;确定提交\\\\u0027项目\\\\u0027吗\\?&#39;\\);\"", html);
+			Assert.Matches("<input onclick=\"return confirm\\(&#39;确定保存\\\\u0027项目\\\\u0027吗\\?&#39;\\);\" type=\"image\"", html);
 		}
 
 		[Fact]
@@ -52,8 +52,8 @@ namespace ePage.Tests
 			string html=new Client(site).Get("/ePage/TwoUbb.aspx").Html;
 			Assert.Equal(2, Regex.Matches(html, "onclick=\"bold\\(\\);\"").Count);
 			Assert.Equal(1, Regex.Matches(html, "function bold\\(\\)").Count);
-			Assert.Contains("<TABLE cellSpacing=1 width=300px", html);
-			Assert.Contains("<TABLE cellSpacing=1 width=400px", html);
+			Assert.Contains("<TABLE cellSpacing=1 width=\"300px\"", html);
+			Assert.Contains("<TABLE cellSpacing=1 width=\"400px\"", html);
 		}
 
 		[Fact]
@@ -63,7 +63,7 @@ namespace ePage.Tests
 			string fonts=Regex.Match(html, "name=font>(.*?)</SELECT>", RegexOptions.Singleline).Groups[1].Value;
 			// A browser reads an unquoted value up to the first space.
 			MatchCollection options=Regex.Matches(fonts, "<OPTION\\s+value=(?:\"([^\"]*)\"|([^\\s>]*))[^>]*>([^<]*)</OPTION>");
-			Assert.Equal(21, options.Count);
+			Assert.Equal(22, options.Count);
 			foreach(Match option in options)
 				if(!option.Groups[3].Value.StartsWith("楷体"))
 					Assert.Equal(Regex.Replace(option.Groups[3].Value, "\\s+", " "), option.Groups[1].Value+option.Groups[2].Value);
@@ -75,6 +75,7 @@ namespace ePage.Tests
 		{
 			Assert.StartsWith("文件：请正确选择上传文件|False", Upload());
 			Assert.StartsWith("文件：请选择zip,txt类型文件上传|False", Upload(Tuple.Create("UploadFile$ctl01", "a.exe", new byte[10])));
+			Assert.StartsWith("文件：请选择zip,txt类型文件上传|False", Upload(Tuple.Create("UploadFile$ctl01", "README", new byte[10])));
 			Assert.StartsWith("文件：请输入小于2kb的文件|False", Upload(Tuple.Create("UploadFile$ctl01", "big.txt", new byte[5000])));
 			Match ok=Regex.Match(Upload(Tuple.Create("UploadFile$ctl01", "ok.txt", new byte[100])), "^文件：(\\d+\\.txt)\\|True\\|1KB");
 			Assert.True(ok.Success);
@@ -84,9 +85,10 @@ namespace ePage.Tests
 		[Fact]
 		public void UpImageScalesOnlyWhatIsLargerAndOnlyImages()
 		{
-			foreach(var c in new[] { Tuple.Create(200, 50, 100, 25), Tuple.Create(50, 40, 50, 40) })
+			// A GIF is decoded with an indexed palette, which GDI+ cannot draw on.
+			foreach(var c in new[] { Tuple.Create(200, 50, 100, 25, ImageFormat.Png), Tuple.Create(50, 40, 50, 40, ImageFormat.Png), Tuple.Create(200, 50, 100, 25, ImageFormat.Gif) })
 			{
-				Match names=Regex.Match(Upload(Tuple.Create("UpImage$ctl01", "a.png", Png(c.Item1, c.Item2))), "图片：(\\d+_b\\.Jpeg)\\|(\\d+_s\\.Jpeg)$");
+				Match names=Regex.Match(Upload(Tuple.Create("UpImage$ctl01", "a."+c.Item5, Picture(c.Item1, c.Item2, c.Item5))), "图片：(\\d+_b\\.Jpeg)\\|(\\d+_s\\.Jpeg)$");
 				using(Image big=Image.FromFile(site.Controls+"/upload/"+names.Groups[1].Value))
 				using(Image small=Image.FromFile(site.Controls+"/upload/"+names.Groups[2].Value))
 				{
@@ -94,7 +96,9 @@ namespace ePage.Tests
 					Assert.Equal(new Size(c.Item3, c.Item4), small.Size);
 				}
 			}
-			Assert.EndsWith("图片：|", Upload(Tuple.Create("UpImage$ctl01", "a.txt", Png(50, 40))));
+			Assert.EndsWith("图片：|", Upload(Tuple.Create("UpImage$ctl01", "a.txt", Picture(50, 40, ImageFormat.Png))));
+			Assert.EndsWith("图片：|", Upload(Tuple.Create("UpImage$ctl01", "empty.png", new byte[0])));
+			Assert.EndsWith("图片：|", Upload(Tuple.Create("UpImage$ctl01", "broken.png", new byte[] { 1, 2, 3 })));
 		}
 
 		[Fact]
