@@ -94,6 +94,7 @@ namespace ePage
 				if(!Convert.IsDBNull(dr["Content"]))
 					m_Content=dr["Content"].ToString();
 			}
+			dr.Close();
 		}
 		#endregion
 		#region 删除
@@ -120,6 +121,7 @@ namespace ePage
                if(!Convert.IsDBNull(dr["Content"]))
 					tmp=dr["Content"].ToString();
 			}
+			dr.Close();
 			return tmp;
 		}
 		//找出样式
@@ -133,6 +135,7 @@ namespace ePage
 				if(!Convert.IsDBNull(dr["Content"]))
 					tmp=dr["Content"].ToString();
 			}
+			dr.Close();
 			return tmp;
 		}
 
@@ -149,6 +152,7 @@ namespace ePage
 				if(!Convert.IsDBNull(dr["Content"]))
 					tmp=dr["Content"].ToString();
 			}
+			dr.Close();
 			return tmp;
 		}
 

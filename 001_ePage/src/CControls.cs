@@ -113,6 +113,7 @@ namespace ePage
 	       		    m_Content=dr["Content"].ToString();
 
 	       	     }
+			dr.Close();
 	    }		
 		
 		public CControls()

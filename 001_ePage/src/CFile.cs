@@ -104,6 +104,7 @@ namespace ePage
 					m_FileSize=Convert.ToInt32(myReader["FileSize"].ToString());
 				
 			}
+			myReader.Close();
 		}
 	}
 }

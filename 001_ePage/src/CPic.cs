@@ -101,6 +101,7 @@ namespace ePage
 				if(!Convert.IsDBNull(myReader["AddTime"]))
 					m_AddTime=Convert.ToDateTime(myReader["AddTime"].ToString());
 			}
+			myReader.Close();
 		}
 		#endregion
 

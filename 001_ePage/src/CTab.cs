@@ -172,6 +172,7 @@ namespace ePage
 				if(!Convert.IsDBNull(dr["WebBox"]))
 					m_WebBox=dr["WebBox"].ToString();
 			}
+			dr.Close();
 		}
 		#endregion
 
@@ -197,6 +198,7 @@ namespace ePage
 					TabID=Convert.ToInt32(dr["maxid"].ToString());
 									
 			}
+			dr.Close();
 			//赋值，注意这里的顺序，不要弄错了！
 		
 			
@@ -222,6 +224,7 @@ namespace ePage
 				    m_Type=dr["Type"].ToString();
 				
 			}
+			dr.Close();
 		}
 		#endregion
 

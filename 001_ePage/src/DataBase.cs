@@ -93,7 +93,15 @@ namespace ePage
 			{
 				throw new Exception("Error in r>:GetDataReader()-> "+err.ToString());
 			}
-			myReader = cmd.ExecuteReader(CommandBehavior.CloseConnection);
+			try
+			{
+				myReader = cmd.ExecuteReader(CommandBehavior.CloseConnection);
+			}
+			catch
+			{
+				cn.Close();
+				throw;
+			}
 			return myReader;
 		}
 

@@ -110,7 +110,7 @@ namespace ePage
         /// Accepts relative names like "news/list". It rejects backslash, colon and tilde, and any
         /// empty, "." or ".." segment, so "/x", "a//b" and "../x" all fail.
         /// </summary>
-        private static bool IsModuleName(string name)
+        internal static bool IsModuleName(string name)
         {
             if (name == null || name == "" || name.IndexOf('\\') >= 0 || name.IndexOf(':') >= 0 || name.IndexOf('~') >= 0)
                 return false;

@@ -136,6 +136,13 @@ namespace ePage.Tests
 			Assert.EndsWith(".zip", url);
 			Assert.Equal(3000, new FileInfo(site.Path+"/UpLoad/File/"+url).Length);
 			Assert.Matches("A7文件</a>\\s*</td><td>3KB", client.Get("/ePage/Index.aspx?TabID="+tab+"&p=ListFile").Html);
+			page=client.Get("/ePage/Admin/AddFile.aspx?TabID="+tab);
+			Assert.Contains("请勿上传aspx类型文件", client.Post(page, "okButton", Client.Set("Title", "A7页", "Name", "n", "Content", "c"), Tuple.Create("AspNetUploadFile1$ctl01", "a.aspx", new byte[10])).Html);
+			// A file added meanwhile (by another admin) takes the first row; the click still deletes the row it was on.
+			site.Sql("INSERT INTO File (TabID,Title,AddTime) VALUES (@0,'A7新','2099-01-01')", tab);
+			client.Post(page, Client.RowTarget(page.Html, "A7文件", "LinkButton2"));
+			Assert.Equal("A7新", site.Sql("SELECT group_concat(Title) FROM File WHERE TabID=@0", tab));
+			Assert.False(File.Exists(site.Path+"/UpLoad/File/"+url));
 		}
 
 		[Fact]
@@ -143,11 +150,11 @@ namespace ePage.Tests
 		{
 			Client client=Admin();
 			string url="/ePage/Admin/AddLink.aspx?title=%E5%8F%8B%E6%83%85%E9%93%BE%E6%8E%A5";
-			Page page=client.Post(client.Get(url), "okButton", Client.Set("t1", "A8链接", "Content", "http://a8.example"));
+			Page page=client.Post(client.Get(url), "okButton", Client.Set("t1", "A8链接", "Content", "http://a8.example/a b.html"));
 			page=client.Post(page, Client.RowTarget(page.Html, "A8链接", "LinkButton1"));
 			client.Post(page, "okButton", Client.Set("t1", "A8改"));
 			int tab=site.Tab("A8", "Info", 75, "", "", "ListLink");
-			Assert.Contains("<a href=http://a8.example target=_blank>·A8改</a>", client.Get("/ePage/Index.aspx?TabID="+tab+"&p=Info").Html);
+			Assert.Contains("<a href=\"http://a8.example/a b.html\" target=_blank>·A8改</a>", client.Get("/ePage/Index.aspx?TabID="+tab+"&p=Info").Html);
 		}
 
 		[Fact]

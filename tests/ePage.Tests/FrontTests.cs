@@ -33,6 +33,11 @@ namespace ePage.Tests
 			Assert.DoesNotContain("·N10", page.Html);
 
 			string id=Regex.Match(page.Html, "Index.aspx\\?id=(\\d+)&p=ShowNews").Groups[1].Value;
+			// Opened from a bookmark, with no Referer, the page shows and its back link goes home.
+			Client bookmark=new Client(site);
+			Page direct=bookmark.Get("/ePage/Index.aspx?id="+id+"&p=ShowNews");
+			Assert.Contains("发布时间：2020年1月10日", direct.Html);
+			Assert.Matches("TabID=\\d+&p=", bookmark.Post(direct, "LinkButton1").Url);
 			client.Referer=list;
 			Page show=client.Get("/ePage/Index.aspx?id="+id+"&p=ShowNews");
 			Assert.Contains("N00", show.Html);
@@ -52,6 +57,7 @@ namespace ePage.Tests
 			string list="/ePage/Index.aspx?TabID="+tab+"&p=ListPic";
 			Page page=client.Get(list);
 			Assert.Contains("<a href='Index.aspx?p=ShowPic&amp;Bimg=wide.png&amp;TabID="+tab+"'><img src='Images/img2/wide_s.png'", page.Html);
+			Assert.Contains("/ePage/Images/img1/wide.png", new Client(site).Get("/ePage/Index.aspx?p=ShowPic&Bimg=wide.png&TabID="+tab).Html);
 			client.Referer=list;
 			Page show=client.Get("/ePage/Index.aspx?p=ShowPic&Bimg=wide.png&TabID="+tab);
 			Assert.Matches("<img[^>]*src=\"/ePage/Images/img1/wide.png\"[^>]*width:480px", show.Html);
@@ -69,6 +75,7 @@ namespace ePage.Tests
 			Page page=client.Get(list);
 			Assert.Contains("<a href=Index.aspx?id="+id+"&p=ShowFile target=_self>·文件一</a>", page.Html);
 			Assert.Contains("1KB", page.Html);
+			Assert.Contains("说明", new Client(site).Get("/ePage/Index.aspx?id="+id+"&p=ShowFile").Html);
 			client.Referer=list;
 			Page show=client.Get("/ePage/Index.aspx?id="+id+"&p=ShowFile");
 			Assert.Contains("说明", show.Html);
@@ -87,7 +94,7 @@ namespace ePage.Tests
 			Page page=new Client(site).Get("/ePage/Index.aspx?TabID="+tab+"&p=Info");
 			Assert.Matches("<a href=Index.aspx\\?id=\\d+&p=ShowNews target=_self>·最新消息</a>", page.Html);
 			Assert.Contains("<img src='Images/img2/last_s.png'", page.Html);
-			Assert.Contains("<a href=http://example.org target=_blank>·链接一</a>", page.Html);
+			Assert.Contains("<a href=\"http://example.org\" target=_blank>·链接一</a>", page.Html);
 		}
 
 		[Fact]
@@ -96,7 +103,7 @@ namespace ePage.Tests
 			int tab=site.Tab("留言", "GBook", 64);
 			Client client=new Client(site);
 			Page page=client.Get("/ePage/Index.aspx?TabID="+tab+"&p=GBook");
-			var message=Client.Set("Submit1", "提交", "name", "", "email", "a@b.org", "tel", "123", "content", "你好 it's me");
+			var message=Client.Set("Submit1", "提交", "name", "", "email", "tom.o'neil@b.org", "tel", "0571 123", "content", "你好 it's me");
 			Page refused=client.Post(page, null, message);
 			Assert.Matches("<span[^>]*Requiredfieldvalidator1\"[^>]*style=\"color:Red;\">请填写姓名", refused.Html);
 			Assert.Equal(0L, site.Sql("SELECT count(*) FROM GBook WHERE TabID=@0", tab));
@@ -109,7 +116,8 @@ namespace ePage.Tests
 			page=client.Post(page, null, message);
 			Assert.Contains("<b>张三</b>", page.Html);
 			Assert.Contains("你好 it's me", page.Html);
-			Assert.Contains("mailto:a@b.org", page.Html);
+			Assert.Contains("href='mailto:tom.o&#39;neil@b.org'", page.Html);
+			Assert.Contains("title=\"0571 123\"", page.Html);
 		}
 
 		[Fact]

@@ -25,7 +25,7 @@ namespace ePage.Admin
 			AspNetUploadFile1.FilePath = Request.ApplicationPath + "/UpLoad/File";
 			if(Request.QueryString["TabID"]!=null)
 				TabID=Convert.ToInt32(Request.QueryString["TabID"]);
-			BindData();
+			if(!IsPostBack)BindData();
 		}
 
 		#region Web Form Designer generated code
@@ -106,6 +106,11 @@ namespace ePage.Admin
 			//获取文件路径
 			string strChange="";
 			AspNetUploadFile1.UpFile();
+			if(!AspNetUploadFile1.GetUploadFileBool)
+			{
+				Response.Write("<script>alert('"+AspNetUploadFile1.FileName+"')</script>");
+				return;
+			}
 			string strFormPath_1=AspNetUploadFile1.FileName;
 			int intFileSize1=0;
 			if( AspNetUploadFile1.FileSize>0)
@@ -115,7 +120,11 @@ namespace ePage.Admin
 				if(strFormPath_1==null ||strFormPath_1=="")
 					strChange="UPDATE File SET Title='"+SqlStr(Title.Value)+"',Content='"+Tool.HtmlToText(Content.Value)+"',Name='"+SqlStr(Name.Value)+"' WHERE id="+int.Parse(ViewState["comID"].ToString())+"";
 				else
-					strChange="UPDATE File SET Title='"+SqlStr(Title.Value)+"',Content='"+Tool.HtmlToText(Content.Value)+"',Name='"+SqlStr(Name.Value)+"',Url='"+SqlStr(strFormPath_1)+"' WHERE id="+int.Parse(ViewState["comID"].ToString())+"";
+				{
+					p.Select("select * from File where id="+int.Parse(ViewState["comID"].ToString())+"");
+					new Tool().DelUserFile(this.Page.Request.PhysicalApplicationPath+"UpLoad\\File\\"+p.Url); //删除之前的文件
+					strChange="UPDATE File SET Title='"+SqlStr(Title.Value)+"',Content='"+Tool.HtmlToText(Content.Value)+"',Name='"+SqlStr(Name.Value)+"',Url='"+SqlStr(strFormPath_1)+"',FileSize="+intFileSize1+" WHERE id="+int.Parse(ViewState["comID"].ToString())+"";
+				}
 			}
 			else
 			{

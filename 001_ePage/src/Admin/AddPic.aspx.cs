@@ -33,7 +33,7 @@ namespace ePage.Admin
 			AspUpImage1.NewSavePath="../Images/img2";
 			if(Request.QueryString["TabID"]!=null)
 				TabID=Convert.ToInt32(Request.QueryString["TabID"]);
-			BindData();
+			if(!IsPostBack)BindData();
 		}
 
 		#region Web Form Designer generated code

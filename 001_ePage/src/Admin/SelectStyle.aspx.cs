@@ -59,6 +59,7 @@ namespace ePage.Admin
 				return;
 			StreamReader sr= File.OpenText(sStylePath);
 			string sContent=sr.ReadToEnd();
+			sr.Close();
 			string sFilePath=sPhysicalRoot+"Index.aspx";
 			FileStream fs=new FileStream(sFilePath,FileMode.Create,FileAccess.ReadWrite);
 			StreamWriter sw=new StreamWriter(fs,System.Text.Encoding.GetEncoding("GB2312"));

@@ -16,6 +16,7 @@ namespace ePage.UserControls
 		protected TextBox BG;
 		private void Page_Load(object sender, System.EventArgs e)
 		{
+			if(IsPostBack) return;
 			ArrayList arr = new ArrayList();
 			arr.Add("风格1");
 			arr.Add("风格2");

@@ -23,7 +23,7 @@ namespace ePage.UserControls
 		private void Page_Load(object sender, System.EventArgs e)
 		{
 			Panel1.Visible = false;
-			BindData();
+			if(!IsPostBack)BindData();
 			
 		}
 

@@ -58,6 +58,8 @@ namespace ePage.UserControls
 				if (Request.QueryString["p"]!=null)
 				{
 					string path= Request.QueryString["p"]+".ascx";
+					if (!Index.IsModuleName(Request.QueryString["p"]))
+						throw new ApplicationException("Failed to load " +path+"."		);
 					try
 					{
 						Control myUserControl = LoadControl(path);

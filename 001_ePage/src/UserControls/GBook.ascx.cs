@@ -87,7 +87,7 @@ namespace ePage.UserControls
 		public string GetMail(string email)
 		{
 			string al="";
-			if (email!=null && email!="")  al="<a href='mailto:"+email+"' title=邮箱><IMG src=/ePage/images/GBook/mail.gif border=0  align=absmiddle></a>&nbsp;&nbsp;"; 
+			if (email!=null && email!="")  al="<a href='mailto:"+HttpUtility.HtmlEncode(email)+"' title=邮箱><IMG src=/ePage/images/GBook/mail.gif border=0  align=absmiddle></a>&nbsp;&nbsp;"; 
 			else al=null;
 			return al;
 		}
@@ -95,7 +95,7 @@ namespace ePage.UserControls
 		public string GetTel(string tel)
 		{
 			string al="";
-			if (tel!=null && tel!="") al="<IMG src=/ePage/images/GBook/tel.gif  border=0 title="+tel+"  align=absmiddle>&nbsp;&nbsp;&nbsp;";
+			if (tel!=null && tel!="") al="<IMG src=/ePage/images/GBook/tel.gif  border=0 title=\""+HttpUtility.HtmlEncode(tel)+"\"  align=absmiddle>&nbsp;&nbsp;&nbsp;";
 			else  al=null;
 			return al;
 		}
@@ -121,6 +121,7 @@ namespace ePage.UserControls
 			{ 
 				case "del"://删除数据
 					this.info.SqlFunction("delete from GBook where id="+Convert.ToInt32(this.DataGrid1.DataKeys[e.Item.ItemIndex].ToString())+"");
+					this.AspNetPager1.RecordCount=this.info.RecordCount("select count(id) as Total from GBook  WHERE TabID="+Convert.ToInt32(Request.QueryString["TabID"])+"");
 					this.BindData();
 					break; 
 				case "Edit"://编辑数据
@@ -148,6 +149,7 @@ namespace ePage.UserControls
 			if(!Page.IsValid) return;
 			string sql="INSERT INTO GBook (TabID,UserName,tel,Content,AddTime,email,ip) VALUES ("+Convert.ToInt32(Request.QueryString["TabID"])+",'"+SqlText(this.name.Text.Trim())+"','"+SqlText(tel.Text)+"','"+SqlText(Tool.HtmlToText(content.Text))+"','"+DateTime.Now+"','"+SqlText(this.email.Text.Trim())+"','"+SqlText(Page.Request.UserHostAddress)+"')";
 			this.info.SqlFunction(sql);
+			this.AspNetPager1.RecordCount=this.info.RecordCount("select count(id) as Total from GBook  WHERE TabID="+Convert.ToInt32(Request.QueryString["TabID"])+"");
 			this.BindData();
 			name.Text="";
 			content.Text="";

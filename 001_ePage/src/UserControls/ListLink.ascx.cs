@@ -46,7 +46,7 @@ namespace ePage.UserControls
 		{
 			string link="";
 			Title=Tool.GetStringFormat(Title,10);
-			link="<a href="+Content+" target=_blank>·"+Title+"</a>";
+			link="<a href=\""+HttpUtility.HtmlAttributeEncode(Tool.TextToHtml(Content))+"\" target=_blank>·"+HttpUtility.HtmlEncode(Title)+"</a>";
 			return link;
 		
 		}

@@ -31,7 +31,7 @@ namespace ePage.UserControls
 			Content.Text=Tool.TextToHtml(file.Content);
 			FileSize.Text=file.FileSize.ToString()+"KB";
 
-            if (!Page.IsPostBack) ViewState["UrlReferrer"] = Request.UrlReferrer.ToString();
+            if (!Page.IsPostBack) ViewState["UrlReferrer"] = Request.UrlReferrer==null ? "Index.aspx" : Request.UrlReferrer.ToString();
 		}
 		
 		#region Web 窗体设计器生成的代码

@@ -29,7 +29,7 @@ namespace ePage.UserControls
 			info.Text="发布时间："+Tool.GetDate(Convert.ToString(cinfo.AddTime),4);
 			this.textConText.Text=Tool.TextToHtml(cinfo.Content);
 
-            if (!Page.IsPostBack) ViewState["UrlReferrer"] = Request.UrlReferrer.ToString();
+            if (!Page.IsPostBack) ViewState["UrlReferrer"] = Request.UrlReferrer==null ? "Index.aspx" : Request.UrlReferrer.ToString();
 		}
 		
 		#region Web 窗体设计器生成的代码

@@ -22,8 +22,9 @@ namespace ePage.UserControls
 			System.Drawing.Image img=System.Drawing.Image.FromFile(Server.MapPath(strURL));
 			this.Image1.ImageUrl=strURL;
 			if (img.Width>480) this.Image1.Width=480;
+			img.Dispose();
 
-            if (!Page.IsPostBack) ViewState["UrlReferrer"] = Request.UrlReferrer.ToString();
+            if (!Page.IsPostBack) ViewState["UrlReferrer"] = Request.UrlReferrer==null ? "Index.aspx" : Request.UrlReferrer.ToString();
 		}
 		
 		#region Web 窗体设计器生成的代码

@@ -20,6 +20,7 @@ namespace ePage.UserControls
 				CTab a=new CTab();
 				DataList1.DataSource=a.GetDataReader("select * from Tab order by Sort");
 				DataList1.DataBind();
+				((System.Data.OleDb.OleDbDataReader)DataList1.DataSource).Close();
 			}
 		}
 
