@@ -23,7 +23,7 @@ namespace ePage
         /// </summary>
         private void Page_Load(object sender, System.EventArgs e)
         {
-            if(Request.QueryString["p"]!=null && Convert.ToString(Request.QueryString["p"])!="")   //if have a selected module
+            if(Request.QueryString["p"]!=null && Request.QueryString["p"]!="")   //if have a selected module
                   BindData();
             else
             {

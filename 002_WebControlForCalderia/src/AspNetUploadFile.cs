@@ -83,7 +83,7 @@ namespace WebControlForCalderia
 		public void UpFile()
 		{
 			this.EnsureChildControls();
-			if (filUpload.Value==null || filUpload.Value.ToString()=="" )//没有选择文件,或是上传文件出错
+			if (filUpload.Value==null || filUpload.Value=="" )//没有选择文件,或是上传文件出错
 			{
 				if(Must==true)
 				{

@@ -79,7 +79,7 @@ namespace WebControlForCalderia
 		public void UpImages()
 		{
 			this.EnsureChildControls();
-			if (filUpload.Value==null || filUpload.Value.ToString()=="" )//没有选择文件,或是上传文件出错
+			if (filUpload.Value==null || filUpload.Value=="" )//没有选择文件,或是上传文件出错
 			{
 				return;
 			}

@@ -101,7 +101,7 @@ namespace ePage.Admin
 		#region 取得当前操作事件 对传过来的值进行判断
 		private void DataGrid1_ItemCommand(object source, System.Web.UI.WebControls.DataGridCommandEventArgs e)
 		{
-			switch(((System.Web.UI.WebControls.CommandEventArgs)e).CommandName.ToString())
+			switch(e.CommandName)
 			{
 				case("Delete"):
 					con.Delete((int)DataGrid1.DataKeys[e.Item.ItemIndex]);

@@ -83,7 +83,7 @@ namespace ePage.Admin
 
 		private void DataGrid1_ItemCommand(object source, System.Web.UI.WebControls.DataGridCommandEventArgs e)
 		{
-			switch(((System.Web.UI.WebControls.CommandEventArgs)e).CommandName.ToString())
+			switch(e.CommandName)
 			{
 				case("Delete"):
 					p.Select("select * from Pic where id="+(int)DataGrid1.DataKeys[e.Item.ItemIndex]+"");

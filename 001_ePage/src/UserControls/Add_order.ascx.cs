@@ -80,7 +80,7 @@ namespace ePage.UserControls
 			DataGrid1.DataBind();
 		}
 		private void DataGrid1_EditCommand(object source, System.Web.UI.WebControls.DataGridCommandEventArgs e)
-		{      this.ViewState["comID"] = DataGrid1.DataKeys[(int)e.Item.ItemIndex].ToString() ;
+		{      this.ViewState["comID"] = DataGrid1.DataKeys[e.Item.ItemIndex].ToString();
 			this.Bind();
 		}
 		protected void myDataGrid_OnItemDataBound(Object sender, DataGridItemEventArgs e) {    
@@ -88,7 +88,7 @@ namespace ePage.UserControls
 				((LinkButton)e.Item.FindControl("LinkButton2")).Attributes.Add("onClick","return confirm('是否要删除该纪录吗?');"); 
 		}
 		private void DataGrid1_DeleteCommand(object source, System.Web.UI.WebControls.DataGridCommandEventArgs e)
-		{      order.OrderID = (int)(DataGrid1.DataKeys[(int)e.Item.ItemIndex]) ;
+		{      order.OrderID = (int)DataGrid1.DataKeys[e.Item.ItemIndex];
 			order.Delete();
 			this.BindData();
 		}     

@@ -20,7 +20,7 @@ namespace ePage.UserControls
 		
 		private void Page_Load(object sender, System.EventArgs e)
 		{
-			if (Request.QueryString["p"]==null || Convert.ToString(Request.QueryString["p"])=="")
+			if (Request.QueryString["p"]==null || Request.QueryString["p"]=="")
 			{
 				CTab ctab =new CTab(); 
 				ctab.GetFirstPath();      

@@ -117,7 +117,7 @@ namespace ePage.UserControls
 
 		public void DataGrid1_ItemCommand(object source, DataGridCommandEventArgs e)
 		{
-			switch(e.CommandName.ToString()) 
+			switch(e.CommandName)
 			{ 
 				case "del"://删除数据
 					this.info.SqlFunction("delete from GBook where id="+Convert.ToInt32(this.DataGrid1.DataKeys[e.Item.ItemIndex].ToString())+"");
