@@ -147,7 +147,6 @@ namespace ePage
 		{
 			get 
 			{
-				Object obj=ViewState["Path"];
 				return (ArrayList)ViewState["Path"];
 			} 
 			set{ViewState["Path"]=value;}

@@ -108,7 +108,7 @@ namespace ePage.Admin
 		#endregion
 
 		#region 绑定删除事件
-		protected new void myDataGrid_OnItemDataBound(object sender, DataGridItemEventArgs e)		
+		protected void myDataGrid_OnItemDataBound(object sender, DataGridItemEventArgs e)		
 		{
 			//如果是在删除?并且是在用户正在删除的列上按OK?
 			if(e.Item.FindControl("LinkButton2")!=null)

@@ -76,7 +76,7 @@ namespace ePage.UserControls
 		}
 		public void BindData()
 		{    
-			DataGrid1.DataSource = order.GetDataSet("SELECT * FROM Orders order by AddTime desc","a");;
+			DataGrid1.DataSource = order.GetDataSet("SELECT * FROM Orders order by AddTime desc","a");
 			DataGrid1.DataBind();
 		}
 		private void DataGrid1_EditCommand(object source, System.Web.UI.WebControls.DataGridCommandEventArgs e)

@@ -41,9 +41,9 @@ namespace ePage.UserControls
 						if (sWebBox!=null && sWebBox!="")
 						{
 							Left.Visible=true;
-							for (int i=0;i<(sWebBox.Split(','))  .Length;i++)
+							for (int i=0;i<sWebBox.Split(',').Length;i++)
 							{
-								string str=((sWebBox.Split(','))[i]).Trim();
+								string str=sWebBox.Split(',')[i].Trim();
 								if (str!=null && str!="")
 								{
 									str=str+".ascx";
@@ -59,7 +59,7 @@ namespace ePage.UserControls
 				{
 					string path= Request.QueryString["p"]+".ascx";
 					if (!Index.IsModuleName(Request.QueryString["p"]))
-						throw new ApplicationException("Failed to load " +path+"."		);
+						throw new ApplicationException("Failed to load " +path+".");
 					try
 					{
 						Control myUserControl = LoadControl(path);
@@ -68,7 +68,7 @@ namespace ePage.UserControls
 					catch(System.IO.FileNotFoundException)
 					{
 						
-						throw new ApplicationException("Failed to load " +path+"."		);
+						throw new ApplicationException("Failed to load " +path+".");
 					}
 				}
 			}

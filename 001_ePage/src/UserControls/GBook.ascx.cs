@@ -79,7 +79,6 @@ namespace ePage.UserControls
 
 		public string GetText(string context)
 		{
-			Tool tl=new Tool();
 			context=Tool.TextToHtml(context);
 			return context;
 		}
