@@ -144,7 +144,7 @@ namespace ePage
 			}
 			return Flag;
 		}
-		public void GetSkint()
+		public void GetSkin()
 		{
 			string CmdString="SELECT Title,Content FROM Info WHERE type='Skin'";
 			OleDbConnection m_SqlConnection = new OleDbConnection(m_dbConnection);

@@ -13,7 +13,7 @@ namespace ePage
 	  private int m_OrderID;
 	  private string m_ProductName;
 	  private string m_Price;
-	  private string m_Contenet;
+	  private string m_Content;
 	  private string m_email;
 	  private string m_tel;
 	  private string m_address;
@@ -63,11 +63,11 @@ namespace ePage
      {
 		get
       	{
-      		return m_Contenet;
+      		return m_Content;
       	}
       	set
       	{
-			m_Contenet=value;
+			m_Content=value;
 		}		
      }
       public string email
@@ -207,7 +207,7 @@ namespace ePage
 			m_Price=m_SqlDataReader["Price"].ToString();
 			
 			if(!Convert.IsDBNull(m_SqlDataReader["Content"]))
-			m_Contenet=m_SqlDataReader["Content"].ToString();
+			m_Content=m_SqlDataReader["Content"].ToString();
 			
 			if(!Convert.IsDBNull(m_SqlDataReader["email"]))
 			m_email=m_SqlDataReader["email"].ToString();

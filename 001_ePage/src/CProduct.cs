@@ -23,7 +23,7 @@ namespace ePage
 		private int m_id;
 		private	string m_ProductName;
 		private	string m_Price;
-		private	string m_Contenet;
+		private	string m_Content;
 		private int				m_ptype;
 		private string				m_SImage;
 		private string				m_BImage;
@@ -58,8 +58,8 @@ namespace ePage
 		}
 		public string Content
 		{
-			get{return m_Contenet;}
-			set{m_Contenet = value;}
+			get{return m_Content;}
+			set{m_Content = value;}
 		}
 	
 		public int ptype
@@ -119,7 +119,7 @@ namespace ePage
 				if(!Convert.IsDBNull(m_SqlDataReader["Price"]))
 					m_Price=m_SqlDataReader["Price"].ToString();
 				if(!Convert.IsDBNull(m_SqlDataReader["Content"]))
-					m_Contenet=m_SqlDataReader["Content"].ToString();
+					m_Content=m_SqlDataReader["Content"].ToString();
 				if(!Convert.IsDBNull(m_SqlDataReader["ptype"]))
 					m_ptype=Convert.ToInt32(m_SqlDataReader["ptype"].ToString());
 				if(!Convert.IsDBNull(m_SqlDataReader["img2"]))

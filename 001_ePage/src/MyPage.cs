@@ -55,7 +55,7 @@ namespace ePage
 				if(ConfigurationSettings.AppSettings["EMail"]!=null)
 				EMail="邮件:"+ConfigurationSettings.AppSettings["EMail"];
 			// 皮肤获取
-				info.GetSkint();  
+				info.GetSkin();  
 				BG=info.Title;
 			//获取样式
 				Skin=info.Content;

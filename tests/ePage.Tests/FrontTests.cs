@@ -127,7 +127,7 @@ namespace ePage.Tests
 			Client client=new Client(site);
 			Page page=client.Get("/ePage/Index.aspx?TabID="+tab+"&p=Order");
 			var order=Client.Set("Submit1", "提交");
-			foreach(string f in new[] { "name", "addess", "mail", "tel", "proname", "price", "Content" })
+			foreach(string f in new[] { "name", "address", "mail", "tel", "proname", "price", "Content" })
 				order[f]=f=="mail" ? "buyer.at.example.com" : "订单"+f;
 			Page refused=client.Post(page, null, order);
 			Assert.Contains("E-mail格式不正确", refused.Html);

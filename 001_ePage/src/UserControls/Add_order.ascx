@@ -16,7 +16,7 @@
 <asp:Panel id="Panel1" runat="server">
 <table>
 <tr><td>公司名称</td><td><input id="name" type="text" runat="server"></td></tr>
-<tr><td>地址</td><td><input id="addess" type="text" runat="server"></td></tr>
+<tr><td>地址</td><td><input id="address" type="text" runat="server"></td></tr>
 <tr><td>E-mail</td><td><input id="mail" type="text" runat="server"></td></tr>
 <tr><td>电话</td><td><input id="tel" type="text" runat="server"></td></tr>
 <tr><td>产品名称</td><td><input id="proname" type="text" runat="server"></td></tr>

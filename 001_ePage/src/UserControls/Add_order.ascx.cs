@@ -11,7 +11,7 @@ namespace ePage.UserControls
 		protected COrder order = new COrder();
 		protected LinkButton okButton;
 		protected HtmlInputText name;
-		protected HtmlInputText addess;
+		protected HtmlInputText address;
 		protected HtmlInputText mail;
 		protected HtmlInputText tel;
 		protected HtmlInputText proname;
@@ -58,7 +58,7 @@ namespace ePage.UserControls
 			order.OrderID = int.Parse(this.ViewState["comID"].ToString());
 			order.Select();
 			name.Value = order.CompanyName;
-			addess.Value = order.address;
+			address.Value = order.address;
 			mail.Value = order.email;
 			tel.Value = order.tel;
 			proname.Value = order.ProductName;

@@ -15,9 +15,9 @@ namespace ePage.UserControls
 		private void Page_Load(object sender, System.EventArgs e)
 		{
 			//在此处放置初始化页的用户代码
-			CPic CInfo=new CPic();
+			CPic Pic=new CPic();
 			string sqlString="SELECT top 4 * FROM Pic order by AddTime desc";
-			this.MyList.DataSource=CInfo.GetDataSet(sqlString,"a").Tables["a"].DefaultView;
+			this.MyList.DataSource=Pic.GetDataSet(sqlString,"a").Tables["a"].DefaultView;
 			this.MyList.DataBind();	
 		}
 

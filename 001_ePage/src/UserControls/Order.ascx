@@ -2,8 +2,8 @@
 <table>
 <tr><td>公司名称</td><td><input id="name" type="text" runat="server">
 <asp:RequiredFieldValidator id="RequiredFieldValidator1" runat="server" ControlToValidate="name" ErrorMessage="请填写公司名称"></asp:RequiredFieldValidator></td></tr>
-<tr><td>地址</td><td><input id="addess" type="text" runat="server">
-<asp:RequiredFieldValidator id="RequiredFieldValidator2" runat="server" ControlToValidate="addess" ErrorMessage="请填写地址"></asp:RequiredFieldValidator></td></tr>
+<tr><td>地址</td><td><input id="address" type="text" runat="server">
+<asp:RequiredFieldValidator id="RequiredFieldValidator2" runat="server" ControlToValidate="address" ErrorMessage="请填写地址"></asp:RequiredFieldValidator></td></tr>
 <tr><td>E-mail</td><td><input id="mail" type="text" runat="server">
 <asp:RequiredFieldValidator id="RequiredFieldValidator3" runat="server" ControlToValidate="mail" ErrorMessage="请填写E-mail"></asp:RequiredFieldValidator>
 <asp:RegularExpressionValidator id="RegularExpressionValidator1" runat="server" ControlToValidate="mail" ErrorMessage="E-mail格式不正确" ValidationExpression="\w+([-+.']\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*"></asp:RegularExpressionValidator></td></tr>

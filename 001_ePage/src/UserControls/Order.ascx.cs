@@ -11,7 +11,7 @@ namespace ePage.UserControls
 	public class Order : System.Web.UI.UserControl
 	{
 		protected System.Web.UI.HtmlControls.HtmlInputText name;
-		protected System.Web.UI.HtmlControls.HtmlInputText addess;
+		protected System.Web.UI.HtmlControls.HtmlInputText address;
 		protected System.Web.UI.HtmlControls.HtmlInputText mail;
 		protected System.Web.UI.HtmlControls.HtmlInputText tel;
 		protected System.Web.UI.HtmlControls.HtmlInputText proname;
@@ -65,12 +65,12 @@ namespace ePage.UserControls
 			if(!Page.IsValid) return;
 
 			CInfo cinfo = new CInfo();
-			string sql="INSERT INTO Orders (ProductName,Price,Content,email,tel,address,CompanyName,AddTime,IsTrue) VALUES ('"+SqlText(proname.Value)+"','"+ SqlText(price.Value) +"','"+  SqlText(Tool.HtmlToText(Content.Value)) +"','"+ SqlText(mail.Value) +"','"+ SqlText(tel.Value) +"','"+ SqlText(addess.Value) +"','"+ SqlText(name.Value) +"','"+ DateTime.Now +"','否')";
+			string sql="INSERT INTO Orders (ProductName,Price,Content,email,tel,address,CompanyName,AddTime,IsTrue) VALUES ('"+SqlText(proname.Value)+"','"+ SqlText(price.Value) +"','"+  SqlText(Tool.HtmlToText(Content.Value)) +"','"+ SqlText(mail.Value) +"','"+ SqlText(tel.Value) +"','"+ SqlText(address.Value) +"','"+ SqlText(name.Value) +"','"+ DateTime.Now +"','否')";
 			if (cinfo.SqlFunction(sql))
 			{
 				meg.Text="订单已提交，我们会及时与您联系!";
 				name.Value="";
-				addess.Value="";
+				address.Value="";
 				mail.Value="";
 				tel.Value="";
 				proname.Value="";
