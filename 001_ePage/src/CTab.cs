@@ -179,7 +179,7 @@ namespace ePage
 		#region 获取分类ID
 		/// <summary>
 		/// Returns the largest TabID plus one. An empty table gives a DBNull max, which becomes -1
-		/// and then 0. A max of 7 gives 8.
+		/// and then 0.
 		/// </summary>
 		public int GetTabID()
 		//取得ID号，以便插入栏目时使用

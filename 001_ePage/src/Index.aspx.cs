@@ -41,7 +41,6 @@ namespace ePage
             // CODEGEN: This call is required by the ASP.NET Web Form Designer.
             //
             InitializeComponent();
-            // The Load handler must be attached before base.OnInit runs the page lifecycle.
             base.OnInit(e);
         }
 		

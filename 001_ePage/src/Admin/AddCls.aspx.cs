@@ -18,7 +18,6 @@ namespace ePage.Admin
             // CODEGEN: This call is required by the ASP.NET Web Form Designer.
             //
             InitializeComponent();
-            // The Load handler is attached before base.OnInit, matching the order used by Index.
             base.OnInit(e);
         }
 
