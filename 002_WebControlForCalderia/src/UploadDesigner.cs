@@ -17,9 +17,6 @@ namespace WebControlForCalderia
 		//返回控件内部可设计性显示模式的方法（控件默认设计性模式）
 		public override string GetDesignTimeHtml()
 		{
-			//获取当前设计控件的实例
-			AspNetUploadFile ann_Control=(AspNetUploadFile)this.Component;
-
 			StringWriter sw =new StringWriter();
 			//编写HTML的实例
 			HtmlTextWriter tw=new HtmlTextWriter(sw);
