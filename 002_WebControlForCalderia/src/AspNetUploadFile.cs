@@ -106,32 +106,32 @@ namespace WebControlForCalderia
 			{
 				
 				HttpPostedFile files=filUpload.PostedFile;
-				int loadname_long=files.ContentLength/1024+1;
+				int filesize_kb=files.ContentLength/1024+1;
 	
 				//得到文件类型
-				string filepost;
-				filepost=System.IO.Path.GetExtension(files.FileName).TrimStart('.').ToLower();
+				string fileext;
+				fileext=System.IO.Path.GetExtension(files.FileName).TrimStart('.').ToLower();
 
 				if(!(FileProperty==""||FileProperty==null))
 				{
 					string filetypes="," + this.FileProperty + ",";
-					if(filetypes.IndexOf("," + filepost + ",")>-1)
+					if(filetypes.IndexOf("," + fileext + ",")>-1)
 					{
 						this.GetUploadFileBool=true;
-						this.FileName=filepost;
+						this.FileName=fileext;
 						if(FileSize==0)
 						{
 							Random myrand=new Random(Guid.NewGuid().GetHashCode());
-							string rand=myrand.Next().ToString()+myrand.NextDouble().ToString().Substring(3)+"."+filepost;
+							string rand=myrand.Next().ToString()+myrand.NextDouble().ToString().Substring(3)+"."+fileext;
 							filUpload.PostedFile.SaveAs(this.Page.Server.MapPath(FilePath)+"\\"+rand);
 							this.GetUploadFileBool=true;//上传文件成功
 							this.FileName=rand;//文件名称
-							this.FileSize=loadname_long;//文件大小
+							this.FileSize=filesize_kb;//文件大小
 							this.FileType=filUpload.PostedFile.ContentType;//上传文件类型
 						}
 						else
 						{
-							if(loadname_long>FileSize)
+							if(filesize_kb>FileSize)
 							{
 								this.GetUploadFileBool=false;//上传文件失败
 								this.FileName="请输入小于"+this.FileSize.ToString()+"kb的文件";//文件名称
@@ -139,11 +139,11 @@ namespace WebControlForCalderia
 							else
 							{
 								Random myrand=new Random(Guid.NewGuid().GetHashCode());
-								string rand=myrand.Next().ToString()+myrand.NextDouble().ToString().Substring(3)+"."+filepost;
+								string rand=myrand.Next().ToString()+myrand.NextDouble().ToString().Substring(3)+"."+fileext;
 								filUpload.PostedFile.SaveAs(this.Page.Server.MapPath(FilePath)+"/"+rand);
 								this.GetUploadFileBool=true;//上传文件成功
 								this.FileName=rand;//文件名称
-								this.FileSize=loadname_long;//文件大小
+								this.FileSize=filesize_kb;//文件大小
 								this.FileType=filUpload.PostedFile.ContentType;//上传文件类型
 							}
 						}
@@ -155,10 +155,10 @@ namespace WebControlForCalderia
 						return;
 					}
 				}
-				else if((",asp,asa,aspx,asmx,ashx,axd,").IndexOf("," + filepost + ",")>-1)
+				else if((",asp,asa,aspx,asmx,ashx,axd,").IndexOf("," + fileext + ",")>-1)
 				{
 					this.GetUploadFileBool=false;
-					this.FileName="请勿上传" + filepost + "类型文件";//服务器脚本
+					this.FileName="请勿上传" + fileext + "类型文件";//服务器脚本
 					return;
 				}
 				else
@@ -166,16 +166,16 @@ namespace WebControlForCalderia
 					if(FileSize==0)
 					{
 						Random myrand=new Random(Guid.NewGuid().GetHashCode());
-						string rand=myrand.Next().ToString()+myrand.NextDouble().ToString().Substring(3)+"."+filepost;
+						string rand=myrand.Next().ToString()+myrand.NextDouble().ToString().Substring(3)+"."+fileext;
 						filUpload.PostedFile.SaveAs(this.Page.Server.MapPath(FilePath)+"\\"+rand);
 						this.GetUploadFileBool=true;//上传文件成功
 						this.FileName=rand;//文件名称
-						this.FileSize=loadname_long;//文件大小
+						this.FileSize=filesize_kb;//文件大小
 						this.FileType=filUpload.PostedFile.ContentType;//上传文件类型
 					}
 					else
 					{
-						if(loadname_long>FileSize)
+						if(filesize_kb>FileSize)
 						{
 							this.GetUploadFileBool=false;//上传文件失败
 							this.FileName="请输入小于" + FileSize + "kb的文件";//文件名称
@@ -183,11 +183,11 @@ namespace WebControlForCalderia
 						else
 						{
 							Random myrand=new Random(Guid.NewGuid().GetHashCode());
-							string rand=myrand.Next().ToString()+myrand.NextDouble().ToString().Substring(3)+"."+filepost;
+							string rand=myrand.Next().ToString()+myrand.NextDouble().ToString().Substring(3)+"."+fileext;
 							filUpload.PostedFile.SaveAs(this.Page.Server.MapPath(FilePath)+"\\"+rand);
 							this.GetUploadFileBool=true;//上传文件成功
 							this.FileName=rand;//文件名称
-							this.FileSize=loadname_long;//文件大小
+							this.FileSize=filesize_kb;//文件大小
 							this.FileType=filUpload.PostedFile.ContentType;//上传文件类型
 						}
 					}

@@ -66,7 +66,7 @@ namespace WebControlForCalderia
 
 
 		//传入预设的最大宽度或高度，为0时取100
-		private int GetSum(int izipRate)
+		private int GetZipRate(int izipRate)
 		{
 			if(izipRate==0)
 				izipRate=100;
@@ -127,7 +127,7 @@ namespace WebControlForCalderia
 					iWidth=oImage.Width;
 					iHeight=oImage.Height;
 
-					zipRate=GetSum(zipRate);//得到压缩尺寸
+					zipRate=GetZipRate(zipRate);//得到压缩尺寸
 				
 					decimal icalc=System.Convert.ToDecimal(zipRate);
 					//原始图片尺寸小于压缩尺寸，不压缩

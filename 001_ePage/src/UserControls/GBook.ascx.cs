@@ -66,8 +66,8 @@ namespace ePage.UserControls
 		public void BindData()
 		{
 			//GetPageDataSet 是分布控件所需的代码，其中的"a"是个虚拟表的名字，真正过程中请自己建立表，不可以用这个。
-			string aa="select * from GBook Where TabID="+Convert.ToInt32(Request.QueryString["TabID"])+" order by AddTime desc";
-			this.DataGrid1.DataSource=this.info.GetPageDataSet(aa,this.AspNetPager1.PageSize,this.AspNetPager1.CurrentPageIndex,"a");
+			string sql="select * from GBook Where TabID="+Convert.ToInt32(Request.QueryString["TabID"])+" order by AddTime desc";
+			this.DataGrid1.DataSource=this.info.GetPageDataSet(sql,this.AspNetPager1.PageSize,this.AspNetPager1.CurrentPageIndex,"a");
 			this.DataGrid1.DataBind();
 		}
 

@@ -48,8 +48,8 @@ namespace ePage.UserControls
 		{
 			//GetPageDataSet 是分布控件所需的代码，其中的"a"是个虚拟表的名字，真正过程中请自己建立表，不可以用这个。
 			CInfo CInfo=new CInfo();
-			string aa="SELECT * FROM Info where TabID="+Convert.ToInt32(Request.QueryString["TabID"])+" order by AddTime desc";
-			this.DataGrid1.DataSource=CInfo.GetPageDataSet(aa,this.AspNetPager1.PageSize,this.AspNetPager1.CurrentPageIndex,"a").Tables["a"].DefaultView;
+			string sql="SELECT * FROM Info where TabID="+Convert.ToInt32(Request.QueryString["TabID"])+" order by AddTime desc";
+			this.DataGrid1.DataSource=CInfo.GetPageDataSet(sql,this.AspNetPager1.PageSize,this.AspNetPager1.CurrentPageIndex,"a").Tables["a"].DefaultView;
 			this.DataGrid1.DataBind();
 		}
 		public string Getlink(string Title,string id)

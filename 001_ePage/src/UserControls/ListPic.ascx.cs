@@ -49,8 +49,8 @@ namespace ePage.UserControls
 		{
 			//GetPageDataSet 是分布控件所需的代码，其中的"a"是个虚拟表的名字，真正过程中请自己建立表，不可以用这个。
 			CPic Pic=new CPic();
-			string aa="SELECT * FROM Pic where TabID="+Convert.ToInt32(Request.QueryString["TabID"])+" order by AddTime desc";
-			this.MyList.DataSource=Pic.GetPageDataSet(aa,this.AspNetPager1.PageSize,this.AspNetPager1.CurrentPageIndex,"a").Tables["a"].DefaultView;
+			string sql="SELECT * FROM Pic where TabID="+Convert.ToInt32(Request.QueryString["TabID"])+" order by AddTime desc";
+			this.MyList.DataSource=Pic.GetPageDataSet(sql,this.AspNetPager1.PageSize,this.AspNetPager1.CurrentPageIndex,"a").Tables["a"].DefaultView;
 			this.MyList.DataBind();
 		}
 

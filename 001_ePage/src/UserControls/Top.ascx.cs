@@ -17,8 +17,8 @@ namespace ePage.UserControls
 		{
 			if(!IsPostBack)
 			{
-				CTab a=new CTab();
-				DataList1.DataSource=a.GetDataReader("select * from Tab order by Sort");
+				CTab ctab=new CTab();
+				DataList1.DataSource=ctab.GetDataReader("select * from Tab order by Sort");
 				DataList1.DataBind();
 				((System.Data.OleDb.OleDbDataReader)DataList1.DataSource).Close();
 			}
